@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Audio;
 
 public class Movement_Ghost : MonoBehaviour {
   public GameObject Self;

@@ -24,7 +24,7 @@ public class Especial_Perk_Teleport : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		Set = new int[GetComponent<Perks> ().Players.Length];
+		if (Set == null || Set.Length != GetComponent<Perks> ().Players.Length) Set = new int[GetComponent<Perks> ().Players.Length];
 
 		for (int i = 0; i < Set.Length; i++) {
 			if (Set [i] > Teleport_Position.Length - 1) {

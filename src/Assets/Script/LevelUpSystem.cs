@@ -27,7 +27,7 @@ public class LevelUpSystem : NetworkBehaviour {
 	public void Cmd_Add_Health(){
 
 		GetComponent<Player_Status> ().Max_Hit_Point ++;
-		GetComponent<Player_Status> ().NetworkHit_Point = GetComponent<Player_Status> ().Hit_Point + 1;
+		GetComponent<Player_Status> ().Hit_Point = GetComponent<Player_Status> ().Hit_Point + 1;
 
 
 	}

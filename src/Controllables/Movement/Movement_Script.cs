@@ -388,7 +388,7 @@ public class Movement_Script : NetworkBehaviour {
             {
                 if (GetComponent<Aim_Behavior>().Current_Hold_Item != null)
                 {
-                    GetComponent<Aim_Behavior>().CallCmd_ShotOnline();
+                    GetComponent<Aim_Behavior>().Cmd_ShotOnline();
                 }    
             }
 
@@ -401,8 +401,8 @@ public class Movement_Script : NetworkBehaviour {
             {
                 if(!isServer)
                 {
-                    GetComponent<Inventory>().CallCmd_Item_Drop();
-                    GetComponent<Aim_Behavior>().CallCmd_Destroy_Item();
+                    GetComponent<Inventory>().Cmd_Item_Drop();
+                    GetComponent<Aim_Behavior>().Cmd_Destroy_Item();
                 }
                 else
                 {
@@ -656,7 +656,7 @@ public class Movement_Script : NetworkBehaviour {
 
                                     if(GetComponent<Online_Player>() != null)
                                     {
-                                        CallCmd_Mira(3, Manegement);
+                                        Cmd_Mira(3, Manegement);
                                     }
 
                                     GetComponent<Aim_Behavior>().Speed = Manegement;
@@ -678,7 +678,7 @@ public class Movement_Script : NetworkBehaviour {
                                 {
                                     if (GetComponent<Online_Player>() != null)
                                     {
-                                        CallCmd_Mira(1, 0);
+                                        Cmd_Mira(1, 0);
                                     }
     
                                     GetComponent<Aim_Behavior>().AimDirection = 1;
@@ -687,7 +687,7 @@ public class Movement_Script : NetworkBehaviour {
                                 {
                                     if (GetComponent<Online_Player>() != null)
                                     {
-                                        CallCmd_Mira(2, 0);
+                                        Cmd_Mira(2, 0);
                                     }
 
                                     GetComponent<Aim_Behavior>().AimDirection = -1;
@@ -696,7 +696,7 @@ public class Movement_Script : NetworkBehaviour {
                                 {
                                     if (GetComponent<Online_Player>() != null)
                                     {
-                                        CallCmd_Mira(0, 0);
+                                        Cmd_Mira(0, 0);
                                     }
 
                                     GetComponent<Aim_Behavior>().AimDirection = 0;
@@ -709,7 +709,7 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 if (GetComponent<Online_Player>() != null)
                                 {
-                                    CallCmd_SetShoting();
+                                    Cmd_SetShoting();
                                     Shooting = true;
                                 }
                                 else
@@ -727,7 +727,7 @@ public class Movement_Script : NetworkBehaviour {
                                     {
                                         if (GetComponent<Online_Player>() != null)
                                         {
-                                            CallCmd_UseHP();
+                                            Cmd_UseHP();
                                         }
                                         GetComponent<Player_Status>().UsarHP();
                                     }
@@ -737,7 +737,7 @@ public class Movement_Script : NetworkBehaviour {
                                     {
                                         if (GetComponent<Online_Player>() != null)
                                         {
-                                            CallCmd_Swinging();
+                                            Cmd_Swinging();
                                         }
                                         GetComponent<Aim_Behavior>().Swing = true;
                                     }
@@ -758,11 +758,11 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 if (Input.GetButton("COMBAT_AIM"))
                                 {
-                                    CallCmd_AimSwitch(true);
+                                    Cmd_AimSwitch(true);
                                 }
                                 else
                                 {
-                                    CallCmd_AimSwitch(false);
+                                    Cmd_AimSwitch(false);
                                 }
 
                             }
@@ -840,7 +840,7 @@ public class Movement_Script : NetworkBehaviour {
                         {
                             if (Input.GetAxisRaw("INV_PLUS") > 0 && Delay == false)
                             {
-                                CallCmd_ChangeInventaryNumbers(true);
+                                Cmd_ChangeInventaryNumbers(true);
                                 if (!isServer)
                                 {
                                     ChangeInventaryNumbers(true);
@@ -850,7 +850,7 @@ public class Movement_Script : NetworkBehaviour {
                             }
                             else if (Input.GetAxisRaw("INV_PLUS") < 0 && Delay == false)
                             {
-                                CallCmd_ChangeInventaryNumbers(false);
+                                Cmd_ChangeInventaryNumbers(false);
                                 if(!isServer)
                                 {
                                     ChangeInventaryNumbers(false);
@@ -861,7 +861,7 @@ public class Movement_Script : NetworkBehaviour {
 
                             if (Input.GetAxisRaw("INV_MINUS") > 0 && Delay == false)
                             {
-                                CallCmd_ChangeInventaryNumbers(false);
+                                Cmd_ChangeInventaryNumbers(false);
                                 if (!isServer)
                                 {
                                     ChangeInventaryNumbers(false);
@@ -927,14 +927,14 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 if (Input.GetAxisRaw("INV_PLUS") > 0 && Delay == false)
                                 {
-                                    CallCmd_ChangeInventaryNumbers(true);
+                                    Cmd_ChangeInventaryNumbers(true);
                                     ChangeInventaryNumbers(true);
 
                                     Delay = true;
                                 }
                                 else if (Input.GetAxisRaw("INV_PLUS") < 0 && Delay == false)
                                 {
-                                    CallCmd_ChangeInventaryNumbers(false);
+                                    Cmd_ChangeInventaryNumbers(false);
                                     ChangeInventaryNumbers(false);
 
                                     Delay = true;
@@ -942,7 +942,7 @@ public class Movement_Script : NetworkBehaviour {
 
                                 if (Input.GetAxisRaw("INV_MINUS") > 0 && Delay == false)
                                 {
-                                    CallCmd_ChangeInventaryNumbers(false);
+                                    Cmd_ChangeInventaryNumbers(false);
                                     ChangeInventaryNumbers(false);
 
                                     Delay = true;
@@ -1030,11 +1030,11 @@ public class Movement_Script : NetworkBehaviour {
                             GetComponentInParent<MountedGun>().Ocupied = false;
                             if (Self.GetComponent<NetworkBehaviour>().isServer)
                             {
-                                GetComponentInParent<MountedGun>().CallRpc_Hide(true);
+                                GetComponentInParent<MountedGun>().Rpc_Hide(true);
                             }
                             else                         
                             {
-                                GetComponentInParent<MountedGun>().CallCmd_Hide(true);
+                                GetComponentInParent<MountedGun>().Cmd_Hide(true);
                             }
 
                             GetComponent<Player_Status>().Mounted = false;
@@ -1043,25 +1043,25 @@ public class Movement_Script : NetworkBehaviour {
 
                             NoGravity = false;
 
-                            CallCmd_ExitGun();
+                            Cmd_ExitGun();
                         }
 
                         //left right
                         if (Input.GetAxisRaw("LEFT_RIGHT") > 0)
                         {
-                            CallCmd_LeftRight(1);
+                            Cmd_LeftRight(1);
                             GetComponentInParent<MountedGun>().GunRotation -= 45.0f * Time.deltaTime;
                         }
                         else if (Input.GetAxisRaw("LEFT_RIGHT") < 0)
                         {
-                            CallCmd_LeftRight(2);
+                            Cmd_LeftRight(2);
                             GetComponentInParent<MountedGun>().GunRotation += 45.0f * Time.deltaTime;
                         }
 
                         //With free camera rotations
                         if (Input.GetAxisRaw("CAMERA_AXIS") != 0)
                         {
-                            CallCmd_LeftRight(3);
+                            Cmd_LeftRight(3);
 
                             if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
                             {
@@ -1087,19 +1087,19 @@ public class Movement_Script : NetworkBehaviour {
                         //up down
                         if (Input.GetAxisRaw("UP_DOWN") > 0)
                         {
-                            CallCmd_UpDown(1);
+                            Cmd_UpDown(1);
                             GetComponentInParent<MountedGun>().ZedRotation-= 25.0f * Time.deltaTime;
                         }
                         else if (Input.GetAxisRaw("UP_DOWN") < 0)
                         {
-                            CallCmd_UpDown(2);
+                            Cmd_UpDown(2);
                             GetComponentInParent<MountedGun>().ZedRotation += 25.0f * Time.deltaTime;
                         }
 
                         //With free camera rotations
                         if (Input.GetAxisRaw("CAMERA_AXIS_UP") != 0)
                         {
-                            CallCmd_UpDown(3);
+                            Cmd_UpDown(3);
 
                             if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
                             {
@@ -1129,7 +1129,7 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 GetComponentInParent<MountedGun>().Shooting = true;
 
-                                CallCmd_MountedShot();
+                                Cmd_MountedShot();
                             }
                         }
                         else
@@ -1138,7 +1138,7 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 if (GetComponentInParent<MountedGun>().Shooting == true)
                                 {
-                                    CallCmd_MountedStopShot();
+                                    Cmd_MountedStopShot();
 
                                     GetComponentInParent<MountedGun>().Shooting = false;
                                 }
@@ -1150,7 +1150,7 @@ public class Movement_Script : NetworkBehaviour {
                 {
                     //exit gun because the gun was destroyed
 
-                    CallCmd_ExitGun();
+                    Cmd_ExitGun();
 
                     if (GetComponentInParent<MountedGun>() != null)
                     {
@@ -1314,7 +1314,7 @@ public class Movement_Script : NetworkBehaviour {
         else
         {
             GetComponent<Inventory>().Current_Item -= 1;
-            Delay = false;
+            Delay = true;
         }
     }
 
@@ -1385,7 +1385,7 @@ public class Movement_Script : NetworkBehaviour {
     [Command]
     void Cmd_UseHP()
     {
-        GetComponent<Player_Status>().CallCmd_UsarHP();
+        GetComponent<Player_Status>().Cmd_UsarHP();
         GetComponent<Player_Status>().UsarHP();
     }
 

@@ -32,7 +32,7 @@ public class Toggle_Behavior : MonoBehaviour {
 				break;
 			case 4:
 				ONLINE_LOBBY OL = Target.GetComponent<ONLINE_LOBBY>() ;
-				OL.NetworkGameType = OL.GameType + Num ;
+				OL.GameType = OL.GameType + Num ;
 			break ;
 		}
 		

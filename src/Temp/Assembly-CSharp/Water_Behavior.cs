@@ -54,7 +54,7 @@ public class Water_Behavior : NetworkBehaviour {
 				}
 				if(Col.gameObject.GetComponent<Player_Status>() != null){
 					
-					Col.gameObject.GetComponent<Player_Status>().NetworkBreathing = false ;
+					Col.gameObject.GetComponent<Player_Status>().Breathing = false ;
 					Col.gameObject.GetComponent<Player_Status>().Underwater = true ;
 				}
 			}
@@ -67,10 +67,10 @@ public class Water_Behavior : NetworkBehaviour {
 			}
 			if(Col.GetComponent<OBJETIVO_PLAYERS>() != null){
 				if(Col.GetComponent<OBJETIVO_PLAYERS>().OBJECTIVE == 6){
-					Col.GetComponent<OBJETIVO_PLAYERS>().NetworkOBJ_COMP = true ;
+					Col.GetComponent<OBJETIVO_PLAYERS>().OBJ_COMP = true ;
 				}
 				if(Col.GetComponent<OBJETIVO_PLAYERS>().OBJECTIVE == 8){
-					Col.GetComponent<OBJETIVO_PLAYERS>().NetworkOBJ_COMP = true ;
+					Col.GetComponent<OBJETIVO_PLAYERS>().OBJ_COMP = true ;
 				}
 				
 			}	
@@ -124,7 +124,7 @@ public class Water_Behavior : NetworkBehaviour {
 						if(Shalow == false){
 							
 							if(Col.gameObject.GetComponent<Player_Status>() != null){
-								Col.gameObject.GetComponent<Player_Status>().NetworkBreathing = false ;
+								Col.gameObject.GetComponent<Player_Status>().Breathing = false ;
 								Col.gameObject.GetComponent<Player_Status>().Underwater = true ;
 							}
 							
@@ -155,7 +155,7 @@ public class Water_Behavior : NetworkBehaviour {
 		
 		if(Col.gameObject.CompareTag("Player")){
 			if(Col.gameObject.GetComponent<Player_Status>() != null){
-				Col.gameObject.GetComponent<Player_Status>().NetworkBreathing = true ;
+				Col.gameObject.GetComponent<Player_Status>().Breathing = true ;
 				Col.gameObject.GetComponent<Player_Status>().Underwater = false ;
 				//Make player have wet sprite , start wet timer
 				Col.gameObject.GetComponent<Player_Status>().Wet = true ;

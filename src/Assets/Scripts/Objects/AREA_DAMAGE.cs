@@ -39,7 +39,7 @@ public class AREA_DAMAGE : MonoBehaviour
                     {
                         Instantiate(Sangue, Col.transform.position, transform.rotation);
                         Player_Status PStats = Col.GetComponent<Player_Status>();
-                        PStats.NetworkHit_Point = PStats.Hit_Point - DAMAGE;
+                        PStats.Hit_Point = PStats.Hit_Point - DAMAGE;
 
                     }
                 }
@@ -58,7 +58,7 @@ public class AREA_DAMAGE : MonoBehaviour
                 {
                     if(Col.gameObject.GetComponent<Light_Plug_Behavior>() != null)
                     {
-                        Col.gameObject.GetComponent<Light_Plug_Behavior>().NetworkBroken = true;
+                        Col.gameObject.GetComponent<Light_Plug_Behavior>().Broken = true;
                     }
                 }
             }
@@ -88,7 +88,7 @@ public class AREA_DAMAGE : MonoBehaviour
                     if (Col.gameObject.GetComponent<HidePosition>() != null)
                     {
                         HidePosition Life = Col.gameObject.GetComponent<HidePosition>();
-                        Life.NetworkLife = Life.Life - DAMAGE;
+                        Life.Life = Life.Life - DAMAGE;
 
                     }
                 }
@@ -232,7 +232,7 @@ public class AREA_DAMAGE : MonoBehaviour
                     {
                         if (Col.gameObject.GetComponent<Explosive_Item>() != null)
                         {
-                            Col.gameObject.GetComponent<Explosive_Item>().NetworkActive = true;
+                            Col.gameObject.GetComponent<Explosive_Item>().Active = true;
 
                         }
                     }
@@ -245,7 +245,7 @@ public class AREA_DAMAGE : MonoBehaviour
                 {
                     if (Col.gameObject.GetComponent<Explosive_Item>() != null)
                     {
-                        Col.gameObject.GetComponent<Explosive_Item>().NetworkActive = false;
+                        Col.gameObject.GetComponent<Explosive_Item>().Active = false;
 
                     }
                 }

@@ -55,7 +55,7 @@ public class AREA_STUN : MonoBehaviour
                                     {
                                         Col.GetComponent<Player_Status>().Damage = true;
                                         Player_Status PStats = Col.GetComponent<Player_Status>();
-                                        PStats.NetworkHit_Point = PStats.Hit_Point - DAMAGE;
+                                        PStats.Hit_Point = PStats.Hit_Point - DAMAGE;
                                         Debug.Log("WET DAMAGE");
 
 
@@ -75,7 +75,7 @@ public class AREA_STUN : MonoBehaviour
             {
                 if (Col.GetComponent<Light_Plug_Behavior>() != null)
                 {
-                    Col.GetComponent<Light_Plug_Behavior>().NetworkBroken = true;
+                    Col.GetComponent<Light_Plug_Behavior>().Broken = true;
                 }
             }
         }
@@ -129,7 +129,7 @@ public class AREA_STUN : MonoBehaviour
                             {
                                 Col.GetComponent<Player_Status>().Damage = true;
                                 Player_Status PStats = Col.GetComponent<Player_Status>();
-                                PStats.NetworkHit_Point = PStats.Hit_Point - DAMAGE;
+                                PStats.Hit_Point = PStats.Hit_Point - DAMAGE;
                             }
                         }
                     }

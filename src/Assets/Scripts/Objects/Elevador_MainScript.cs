@@ -194,9 +194,9 @@ public class Elevador_MainScript : MonoBehaviour
 
         if (Down)
         {
-            if (Agora == 3)
+            if (Agora == 2)
             {
-                if (Call[1])
+                if (Call[2])
                 {
                     Aberto[Agora] = true;
                 }
@@ -209,7 +209,7 @@ public class Elevador_MainScript : MonoBehaviour
                     Proximo = 0;
                 }
             }
-            else if (Agora == 2)
+            else if (Agora == 1)
             {
                 if (Call[0])
                 {

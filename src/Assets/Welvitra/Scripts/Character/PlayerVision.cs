@@ -31,7 +31,7 @@ public class PlayerVision : MonoBehaviour {
                         }
                         if (Character.GetComponent<OBJETIVO_PLAYERS>().OBJECTIVE == Objective_Number)
                         {
-                            Character.GetComponent<OBJETIVO_PLAYERS>().NetworkOBJ_COMP = true;
+                            Character.GetComponent<OBJETIVO_PLAYERS>().OBJ_COMP = true;
                             
                         }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 public class Mouse_Item : MonoBehaviour {
 	// Use this for initialization

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 
 public class Mouse_Pickup : MonoBehaviour {

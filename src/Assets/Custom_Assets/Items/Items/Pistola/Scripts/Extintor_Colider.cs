@@ -40,7 +40,7 @@ public class Extintor_Colider : MonoBehaviour {
 				}
 				if(Target.gameObject.CompareTag("EXPLOSIVE")){
 					if(Target.gameObject.GetComponent<Explosive_Item>() != null){
-						Target.gameObject.GetComponent<Explosive_Item>().NetworkActive = false;
+						Target.gameObject.GetComponent<Explosive_Item>().Active = false;
 						Target.gameObject.GetComponent<Explosive_Item>().Timer_Explosion = 0;
 					}
 				}

@@ -44,7 +44,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 			}
 			if(Target.gameObject.CompareTag("EXPLOSIVE")){
 				if(Target.gameObject.GetComponent<Explosive_Item>() != null){
-					Target.gameObject.GetComponent<Explosive_Item>().NetworkActive = true;
+					Target.gameObject.GetComponent<Explosive_Item>().Active = true;
 				}
 			}
 			if(Target.gameObject.CompareTag("LIGHT_PLUG")){
@@ -52,7 +52,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 				if(Double == false){
 					if(Timer > 3){
 						if(Target.gameObject.GetComponent<Light_Plug_Behavior>() != null){
-							Target.gameObject.GetComponent<Light_Plug_Behavior>().NetworkBroken = false;
+							Target.gameObject.GetComponent<Light_Plug_Behavior>().Broken = false;
 						}
 						Timer = 0;
 					}
@@ -60,7 +60,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 				else{
 					if(Timer > 1){
 						if(Target.gameObject.GetComponent<Light_Plug_Behavior>() != null){
-							Target.gameObject.GetComponent<Light_Plug_Behavior>().NetworkBroken = false;
+							Target.gameObject.GetComponent<Light_Plug_Behavior>().Broken = false;
 						}
 						Timer = 0;
 					}
@@ -71,7 +71,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 				if(Double == false){
 					if(Timer > 2){
 						if(Target.gameObject.GetComponent<HidePosition>() != null){
-							Target.gameObject.GetComponent<HidePosition>().NetworkLife = Target.gameObject.GetComponent<HidePosition>().Life + 1;
+							Target.gameObject.GetComponent<HidePosition>().Life = Target.gameObject.GetComponent<HidePosition>().Life + 1;
 						}
 						Timer = 0;
 					}
@@ -79,7 +79,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 				else{
 					if(Timer > 1){
 						if(Target.gameObject.GetComponent<HidePosition>() != null){
-							Target.gameObject.GetComponent<HidePosition>().NetworkLife = Target.gameObject.GetComponent<HidePosition>().Life + 1;
+							Target.gameObject.GetComponent<HidePosition>().Life = Target.gameObject.GetComponent<HidePosition>().Life + 1;
 						}
 						Timer = 0;
 					}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class PlayerTests
+{
+	static void Frames(int n) { for (int i = 0; i < n; i++) PlayerLoop.Step(1 / 60f); }
+
+	[Theory]
+	[InlineData(false, 8)]
+	[InlineData(true, 12)]
+	public void P1_Spawn_sets_life_to_max_after_the_start_delay(bool assassin, int max)
+	{
+		PlayerLoop.Reset();
+		GameObject p = new GameObject("Player");
+		p.tag = "Player";
+		Player_Status status = p.AddComponent<Player_Status>();
+		status.Assassino = assassin;
+		Frames(1);
+		Assert.Equal(1, status.Hit_Point);
+		Frames(6);
+		Assert.Equal(max, status.Max_Hit_Point);
+		Assert.Equal(max, status.Hit_Point);
+	}
+}
