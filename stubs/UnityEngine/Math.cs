@@ -101,6 +101,7 @@ namespace UnityEngine
 		{
 			double d = r * 180.0 / Math.PI % 360.0;
 			if (d < 0) d += 360.0;
+			d += 0.0;
 			return d > 359.9995 ? 0f : (float)d;
 		}
 
