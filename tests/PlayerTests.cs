@@ -5,8 +5,6 @@ using Xunit;
 
 public class PlayerTests
 {
-	static void Frames(int n) { for (int i = 0; i < n; i++) PlayerLoop.Step(1 / 60f); }
-
 	[Theory]
 	[InlineData(false, 8)]
 	[InlineData(true, 12)]
@@ -17,9 +15,9 @@ public class PlayerTests
 		p.tag = "Player";
 		Player_Status status = p.AddComponent<Player_Status>();
 		status.Assassino = assassin;
-		Frames(1);
+		Game.Frames(1);
 		Assert.Equal(1, status.Hit_Point);
-		Frames(6);
+		Game.Frames(6);
 		Assert.Equal(max, status.Max_Hit_Point);
 		Assert.Equal(max, status.Hit_Point);
 	}

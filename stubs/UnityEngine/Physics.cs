@@ -117,7 +117,7 @@ namespace UnityEngine
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				Bounds b = c.bounds;
-				if (b.Contains(origin)) continue;
+				if (Inside(b, origin)) continue;
 				float enter = 0;
 				int axis = -1;
 				if (!Enter(origin, d, b, ref enter, ref axis) || enter > best) continue;
@@ -130,6 +130,12 @@ namespace UnityEngine
 				hitInfo = new RaycastHit { _point = origin + d * enter, _normal = n, _collider = c };
 			}
 			return hit;
+		}
+
+		// Strictly inside: a ray that starts on a face (standing on the ground) hits it at distance 0.
+		static bool Inside(Bounds b, Vector3 p)
+		{
+			return p.x > b.min.x && p.x < b.max.x && p.y > b.min.y && p.y < b.max.y && p.z > b.min.z && p.z < b.max.z;
 		}
 
 		// Slab test: the distance where the ray enters the box, and the axis of the face it enters by.

@@ -1,0 +1,359 @@
+using UnityEngine;
+using Xunit;
+
+// The world's zones and objects (O5 to O15), each in a small scene built as the game's scene and prefabs hold it.
+public class WorldTests
+{
+	// The camera, the ground (top at y = 0) and a player standing at x; its life is full after the start delay.
+	static GameObject World(float x = 0)
+	{
+		Scene.NewCam();
+		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
+		GameObject p = Scene.NewPlayer("P", new Vector3(x, 0.95f, 0));
+		Game.Frames(10);
+		return p;
+	}
+
+	// A trigger box tagged as the game tags its zone.
+	static GameObject Zone(string tag, Vector3 position, Vector3 size)
+	{
+		GameObject z = new GameObject(tag);
+		z.tag = tag;
+		z.transform.position = position;
+		BoxCollider box = z.AddComponent<BoxCollider>();
+		box.size = size;
+		box.isTrigger = true;
+		return z;
+	}
+
+	// A shrinking effect prefab (fire, bubbles, stars, ...), as the game's effects are.
+	static GameObject Effect(string name)
+	{
+		GameObject e = Scene.Prefab(name);
+		e.AddComponent<ParticleSystem>();
+		e.AddComponent<Destroy_Effect>().Size_Limit = 0.1f;
+		return e;
+	}
+
+	static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
+
+	[Theory]
+	[InlineData("hurt")]
+	[InlineData("fire")]
+	[InlineData("poison")]
+	[InlineData("ice")]
+	public void O5_Damage_zone_hurts_burns_poisons_or_freezes_a_player(string kind)
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Player_Status status = p.GetComponent<Player_Status>();
+		AREA_DAMAGE zone = Zone("FIRE", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_DAMAGE>();
+		zone.DAMAGE = 2;
+		zone.Sangue = kind == "hurt" ? Scene.EffectPrefab("Sangue", 1) : null;
+		zone.Fire_Damage = kind == "fire";
+		zone.Poison_Damage = kind == "poison";
+		zone.Ice_Damage = kind == "ice";
+		zone.Fire = Effect("Fire");
+		zone.Poison = Effect("Poison");
+		zone.Ice = Effect("Ice");
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(3);
+		Assert.True(status.Damage);
+		Assert.Equal(kind == "hurt" ? 6 : 8, status.Hit_Point);
+		Assert.Equal(kind == "fire", status.OnFire);
+		Assert.Equal(kind == "poison", status.Poisoned);
+		Assert.Equal(kind == "ice", status.Frozen);
+		GameObject effect = kind == "fire" ? status.Fire : kind == "poison" ? status.Poison_Boubles : kind == "ice" ? status.IceEffect : null;
+		if (effect != null) Assert.Same(p.transform, effect.transform.parent);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void O5_Damage_zone_breaks_a_lamp_and_sets_off_a_mine_unless_it_is_ice(bool ice)
+	{
+		PlayerLoop.Reset();
+		Scene.NewCam();
+		GameObject lamp = Zone("LIGHT_PLUG", new Vector3(0, 1, 0), Vector3.one);
+		lamp.GetComponent<BoxCollider>().isTrigger = false;
+		Light_Plug_Behavior plug = lamp.AddComponent<Light_Plug_Behavior>();
+		plug.Toggle = true;
+		Light light = Scene.Child(lamp, "Lampada", Vector3.zero).AddComponent<Light>();
+		GameObject mine = Zone("MINA", new Vector3(3, 0.1f, 0), new Vector3(0.5f, 0.2f, 0.5f));
+		mine.AddComponent<Mine_Explosive>();
+		Explosive_Item bomb = mine.AddComponent<Explosive_Item>();
+		bomb.Delay = 0.5f;
+		bomb.Explosao_Hitbox = Scene.Prefab("Explosao");
+		bomb.Explosao_Hitbox.tag = "BOOM";
+		bomb.Explosao_Hitbox.AddComponent<Explosion>().Time_Limit_Auto = 5;
+		AREA_DAMAGE zone = Zone("FIRE", new Vector3(0, 10, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
+		zone.Ice_Damage = ice;
+		Game.Frames(2);
+		Assert.True(light.enabled);
+		zone.transform.position = new Vector3(0, 1, 0);
+		Game.Frames(2);
+		zone.transform.position = new Vector3(3, 0.1f, 0);
+		Game.Seconds(2);
+		Assert.Equal(ice, !plug.Broken);
+		Assert.Equal(ice, light.enabled);
+		Assert.Equal(ice ? 0 : 1, Count("BOOM"));
+		Assert.Equal(ice, mine != null);
+	}
+
+	[Fact]
+	public void O6_Stun_zone_stuns_a_player_for_5_seconds()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Player_Status status = p.GetComponent<Player_Status>();
+		AREA_STUN zone = Zone("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_STUN>();
+		zone.Stun_Stars = Effect("Stun_Stars");
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		Assert.True(status.Stun);
+		Assert.Same(p.transform, status.StunEffect.transform.parent);
+		Assert.Equal(8, status.Hit_Point);
+		Game.Seconds(5);
+		Assert.False(status.Stun);
+	}
+
+	[Theory]
+	[InlineData(false, 8)]
+	[InlineData(true, 6)]
+	public void O6_Electric_zone_hurts_only_a_wet_player(bool wet, int life)
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Player_Status status = p.GetComponent<Player_Status>();
+		status.Wet = wet;
+		AREA_STUN zone = Zone("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_STUN>();
+		zone.Eletricity = true;
+		zone.DAMAGE = 2;
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		Assert.True(status.Stun);
+		Assert.Equal(life, status.Hit_Point);
+	}
+
+	// A pool of water (not shallow) at x = 5, over the ground.
+	static Water_Behavior Pool()
+	{
+		Water_Behavior pool = Zone("WATER", new Vector3(5, 1.01f, 0), new Vector3(2, 2, 2)).AddComponent<Water_Behavior>();
+		pool.Splash = Scene.EffectPrefab("Splash", 5);
+		pool.Splash.tag = "SPLASH";
+		pool.Bolhas = Effect("Bolhas");
+		pool.Water = Effect("Water");
+		return pool;
+	}
+
+	[Fact]
+	public void O7_Pool_stops_breathing_puts_out_fire_and_leaves_the_player_wet()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Player_Status status = p.GetComponent<Player_Status>();
+		Pool();
+		status.OnFire = true;
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		Assert.Equal(1, Count("SPLASH"));
+		Assert.False(status.Breathing);
+		Assert.True(status.Underwater);
+		Assert.False(status.OnFire);
+		Game.Seconds(2);
+		Assert.True(status.Oxigem < 6);
+		p.transform.position = new Vector3(0, 0.95f, 0);
+		Game.Frames(2);
+		Assert.True(status.Breathing);
+		Assert.True(status.Wet);
+		Assert.Same(p.transform, status.Water.transform.parent);
+	}
+
+	[Fact]
+	public void O7_Pool_splashes_once_within_a_second()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Pool();
+		GameObject stone = Zone("Untagged", new Vector3(-5, 1, 0), new Vector3(0.2f, 0.2f, 0.2f));
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		stone.transform.position = new Vector3(5, 1, 0);
+		Game.Frames(2);
+		Assert.Equal(1, Count("SPLASH"));
+		Game.Seconds(1);
+		stone.transform.position = new Vector3(-5, 1, 0);
+		Game.Frames(1);
+		stone.transform.position = new Vector3(5, 1, 0);
+		Game.Frames(2);
+		Assert.Equal(2, Count("SPLASH"));
+	}
+
+	[Fact]
+	public void O7_Water_balloon_bursts_on_the_floor_into_a_splash_zone()
+	{
+		PlayerLoop.Reset();
+		World();
+		GameObject balloon = Zone("ITEM", new Vector3(5, 3, 0), new Vector3(0.3f, 0.3f, 0.3f));
+		balloon.AddComponent<Rigidbody>();
+		Water_Behavior water = balloon.AddComponent<Water_Behavior>();
+		water.Baloon = true;
+		water.Splash = Scene.EffectPrefab("Splash", 5);
+		water.Water_Special_Colider = Scene.Prefab("Agua_Especial");
+		water.Water_Special_Colider.tag = "PUDDLE";
+		Game.Seconds(1.5f);
+		Assert.True(balloon == null);
+		GameObject[] puddles = GameObject.FindGameObjectsWithTag("PUDDLE");
+		Assert.Single(puddles);
+		Assert.Equal(5, puddles[0].transform.position.x, 3);
+		Assert.True(puddles[0].transform.position.y < 0.5f);
+	}
+
+	[Fact]
+	public void O7_Shower_toggles_its_water_on_and_off()
+	{
+		PlayerLoop.Reset();
+		Scene.NewCam();
+		GameObject shower = new GameObject("Chuveiro");
+		Chuveiro chuveiro = shower.AddComponent<Chuveiro>();
+		ParticleSystem agua = Scene.Child(shower, "Agua", Vector3.zero).AddComponent<ParticleSystem>();
+		chuveiro.Agua = agua.gameObject;
+		BoxCollider water = Scene.Child(shower, "Colider", Vector3.down).AddComponent<BoxCollider>();
+		water.isTrigger = true;
+		chuveiro.Colider = water.gameObject;
+		chuveiro.Toggle = Scene.Child(shower, "Registro", Vector3.zero);
+		chuveiro.Som = shower.AddComponent<AudioSource>();
+		GameObject tap = Zone("TOGGLE", Vector3.zero, Vector3.one);
+		Toggle_Behavior toggle = tap.AddComponent<Toggle_Behavior>();
+		toggle.Type = 1;
+		toggle.Target = shower;
+		Game.Frames(1);
+		Assert.False(water.enabled);
+		toggle.Activate();
+		Game.Frames(1);
+		Assert.True(toggle.Active);
+		Assert.True(agua.isPlaying);
+		Assert.True(water.enabled);
+		Assert.True(chuveiro.Som.isPlaying);
+		Assert.Equal(0, chuveiro.Toggle.transform.localEulerAngles.z, 3);
+		toggle.Activate();
+		Game.Frames(1);
+		Assert.False(toggle.Active);
+		Assert.False(water.enabled);
+		Assert.False(chuveiro.Som.isPlaying);
+		Assert.Equal(270, chuveiro.Toggle.transform.localEulerAngles.z, 3);
+	}
+
+	[Theory]
+	[InlineData(1, false)]
+	[InlineData(2, true)]
+	public void O8_Glass_breaks_once_when_its_life_falls_below_0(int damage, bool broken)
+	{
+		PlayerLoop.Reset();
+		Scene.NewCam();
+		GameObject glass = Zone("GLASS", new Vector3(0, 1, 0), new Vector3(2, 2, 0.1f));
+		glass.GetComponent<BoxCollider>().isTrigger = false;
+		MeshRenderer look = glass.AddComponent<MeshRenderer>();
+		GlassBehavior behavior = glass.AddComponent<GlassBehavior>();
+		behavior.Life = 1;
+		behavior.Particles = Scene.Prefab("Vidro_Quebrado");
+		behavior.Particles.tag = "SHARDS";
+		behavior.SomVidro = glass.AddComponent<AudioSource>();
+		AREA_DAMAGE blast = Zone("BOOM", new Vector3(0, 5, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
+		blast.DAMAGE = damage;
+		Game.Frames(1);
+		blast.transform.position = new Vector3(0, 1, 0);
+		Game.Frames(30);
+		Assert.Equal(1 - damage, behavior.Life);
+		Assert.Equal(broken, behavior.Broken);
+		Assert.Equal(!broken, look.enabled);
+		Assert.Equal(!broken, glass.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(broken, behavior.SomVidro.isPlaying);
+		Assert.Equal(broken ? 1 : 0, Count("SHARDS"));
+	}
+
+	[Theory]
+	[InlineData(true, 39f, 39f)]
+	[InlineData(false, 33f, 33f)]
+	[InlineData(false, 38f, 36f)]
+	public void O9_Temperature_zone_moves_temperature_toward_its_climax(bool hot, float climax, float reached)
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		Player_Status status = p.GetComponent<Player_Status>();
+		Temperature_HitBox zone = Zone("TEMPERATURE", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<Temperature_HitBox>();
+		zone.HOT = hot;
+		zone.Temperature_Climax = climax;
+		zone.Speed = 2;
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Seconds(4);
+		Assert.True(status.Temperature_Zone);
+		Assert.Equal(hot ? 1.5f : 0.7f, status.Temperature_Multiplier);
+		Assert.Equal(reached, status.Temperature, 1);
+		p.transform.position = new Vector3(0, 0.95f, 0);
+		Game.Frames(2);
+		Assert.False(status.Temperature_Zone);
+		Assert.Equal(1f, status.Temperature_Multiplier);
+	}
+
+	// An elevator of 3 floors 4 apart (cab speed 4), doors sliding 0.5 open, and a Toggle_Behavior button of a type and number.
+	static Elevador_MainScript Elevator()
+	{
+		GameObject root = new GameObject("Elevador");
+		Elevador_MainScript e = root.AddComponent<Elevador_MainScript>();
+		e.Andares = 3;
+		e.Altura_Andar = new float[] { 0, 4, 8 };
+		e.Speed = 4;
+		e.PortaEMax = 0.5f;
+		e.PortaDMax = -0.5f;
+		e.Elevador = Scene.Child(root, "Cabine", Vector3.zero);
+		e.PortaEsquerda = new GameObject[3];
+		e.PortaDireita = new GameObject[3];
+		for (int a = 0; a < 3; a++)
+		{
+			e.PortaEsquerda[a] = Scene.Child(root, "PortaE" + a, new Vector3(0, 4 * a, 0));
+			e.PortaDireita[a] = Scene.Child(root, "PortaD" + a, new Vector3(0, 4 * a, 0));
+		}
+		return e;
+	}
+
+	static Toggle_Behavior Button(Elevador_MainScript e, int type, int num)
+	{
+		Toggle_Behavior b = Zone("TOGGLE", new Vector3(0, 20, 0), Vector3.one).AddComponent<Toggle_Behavior>();
+		b.Target = e.gameObject;
+		b.Type = type;
+		b.Num = num;
+		return b;
+	}
+
+	// The cab has stopped at the floor and its doors there stand open.
+	static void AssertOpenAt(Elevador_MainScript e, int floor)
+	{
+		Assert.Equal(floor, e.Agora);
+		Assert.False(e.Moving);
+		Assert.Equal(4 * floor, e.Elevador.transform.localPosition.y, 3);
+		Assert.Equal(0.5f, e.PortaEsquerda[floor].transform.localPosition.x, 3);
+		Assert.Equal(-0.5f, e.PortaDireita[floor].transform.localPosition.x, 3);
+	}
+
+	[Fact]
+	public void O10_Elevator_hall_calls_bring_the_cab_up_and_down_and_open_its_doors()
+	{
+		PlayerLoop.Reset();
+		Elevador_MainScript e = Elevator();
+		Game.Frames(1);
+		Button(e, 2, 2).Activate();
+		Game.Seconds(2.5f);
+		AssertOpenAt(e, 2);
+		Assert.Equal(0, e.PortaEsquerda[0].transform.localPosition.x, 3);
+		Game.Seconds(4);
+		Assert.Equal(0, e.PortaEsquerda[2].transform.localPosition.x, 3);
+		Button(e, 2, 1).Activate();
+		Game.Seconds(2.5f);
+		AssertOpenAt(e, 1);
+		Game.Seconds(4);
+		Button(e, 2, 0).Activate();
+		Game.Seconds(2.5f);
+		AssertOpenAt(e, 0);
+	}
+}
