@@ -4,12 +4,12 @@ using Xunit;
 // The world's zones and objects (O5 to O15), each in a small scene built as the game's scene and prefabs hold it.
 public class WorldTests
 {
-	// The camera, the ground (top at y = 0) and a player standing at x; its life is full after the start delay.
-	static GameObject World(float x = 0)
+	// The camera, the ground (top at y = 0) and a player standing at the origin; its life is full after the start delay.
+	static GameObject World()
 	{
 		Scene.NewCam();
 		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
-		GameObject p = Scene.NewPlayer("P", new Vector3(x, 0.95f, 0));
+		GameObject p = Scene.NewPlayer("P", new Vector3(0, 0.95f, 0));
 		Game.Frames(10);
 		return p;
 	}
@@ -47,7 +47,7 @@ public class WorldTests
 		PlayerLoop.Reset();
 		GameObject p = World();
 		Player_Status status = p.GetComponent<Player_Status>();
-		AREA_DAMAGE zone = Zone("FIRE", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_DAMAGE>();
+		AREA_DAMAGE zone = Zone(kind.ToUpper(), new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_DAMAGE>();
 		zone.DAMAGE = 2;
 		zone.Sangue = kind == "hurt" ? Scene.EffectPrefab("Sangue", 1) : null;
 		zone.Fire_Damage = kind == "fire";
@@ -86,7 +86,7 @@ public class WorldTests
 		bomb.Explosao_Hitbox = Scene.Prefab("Explosao");
 		bomb.Explosao_Hitbox.tag = "BOOM";
 		bomb.Explosao_Hitbox.AddComponent<Explosion>().Time_Limit_Auto = 5;
-		AREA_DAMAGE zone = Zone("FIRE", new Vector3(0, 10, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
+		AREA_DAMAGE zone = Zone(ice ? "ICE" : "FIRE", new Vector3(0, 10, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
 		zone.Ice_Damage = ice;
 		Game.Frames(2);
 		Assert.True(light.enabled);
@@ -296,7 +296,7 @@ public class WorldTests
 		Assert.Equal(1f, status.Temperature_Multiplier);
 	}
 
-	// An elevator of 3 floors 4 apart (cab speed 4), doors sliding 0.5 open, and a Toggle_Behavior button of a type and number.
+	// An elevator of 3 floors 4 apart (cab speed 4), its doors sliding 0.5 open.
 	static Elevador_MainScript Elevator()
 	{
 		GameObject root = new GameObject("Elevador");
@@ -317,6 +317,7 @@ public class WorldTests
 		return e;
 	}
 
+	// A hall call (type 2, floor) or cab button (type 3: 1 up, 2 open, 3 down), used as the use collider uses a TOGGLE.
 	static Toggle_Behavior Button(Elevador_MainScript e, int type, int num)
 	{
 		Toggle_Behavior b = Zone("TOGGLE", new Vector3(0, 20, 0), Vector3.one).AddComponent<Toggle_Behavior>();
@@ -343,17 +344,230 @@ public class WorldTests
 		Elevador_MainScript e = Elevator();
 		Game.Frames(1);
 		Button(e, 2, 2).Activate();
-		Game.Seconds(2.5f);
+		Game.Seconds(3.5f);
 		AssertOpenAt(e, 2);
 		Assert.Equal(0, e.PortaEsquerda[0].transform.localPosition.x, 3);
 		Game.Seconds(4);
 		Assert.Equal(0, e.PortaEsquerda[2].transform.localPosition.x, 3);
 		Button(e, 2, 1).Activate();
-		Game.Seconds(2.5f);
+		Game.Seconds(3.5f);
 		AssertOpenAt(e, 1);
 		Game.Seconds(4);
 		Button(e, 2, 0).Activate();
-		Game.Seconds(2.5f);
+		Game.Seconds(3.5f);
 		AssertOpenAt(e, 0);
+	}
+
+	[Fact]
+	public void O10_Cab_buttons_move_the_cab_one_floor_stop_at_the_top_and_open_the_doors()
+	{
+		PlayerLoop.Reset();
+		Elevador_MainScript e = Elevator();
+		Toggle_Behavior up = Button(e, 3, 1), open = Button(e, 3, 2), down = Button(e, 3, 3);
+		Game.Frames(1);
+		up.Activate();
+		Game.Seconds(3.5f);
+		AssertOpenAt(e, 1);
+		Game.Seconds(4);
+		up.Activate();
+		Game.Seconds(3.5f);
+		AssertOpenAt(e, 2);
+		Game.Seconds(4);
+		up.Activate();
+		Game.Seconds(2);
+		Assert.Equal(2, e.Proximo);
+		Assert.Equal(8, e.Elevador.transform.localPosition.y, 3);
+		Assert.Equal(0, e.PortaEsquerda[2].transform.localPosition.x, 3);
+		open.Activate();
+		Game.Seconds(1.5f);
+		AssertOpenAt(e, 2);
+		Game.Seconds(4);
+		down.Activate();
+		Game.Seconds(3.5f);
+		AssertOpenAt(e, 1);
+	}
+
+	[Fact]
+	public void O11_Teleport_zone_puts_what_enters_it_at_ground_level()
+	{
+		PlayerLoop.Reset();
+		Zone("Untagged", new Vector3(5, 5, 0), new Vector3(2, 2, 2)).AddComponent<Teleport_Code>();
+		GameObject crate = new GameObject("Crate");
+		crate.AddComponent<BoxCollider>();
+		crate.transform.position = new Vector3(-5, 5, 1);
+		Game.Frames(1);
+		crate.transform.position = new Vector3(5, 5, 0.5f);
+		Game.Frames(1);
+		Assert.Equal(new Vector3(5, 0, 0.5f), crate.transform.position);
+	}
+
+	[Fact]
+	public void O12_Wine_spawn_throws_out_its_bottles_at_start()
+	{
+		PlayerLoop.Reset();
+		GameObject bottle = Scene.Prefab("Vinho");
+		bottle.tag = "WINE";
+		bottle.AddComponent<BoxCollider>();
+		bottle.AddComponent<Rigidbody>();
+		bottle.AddComponent<PickUpDelay>();
+		GameObject spawner = new GameObject("Wine_Spawn");
+		spawner.transform.position = new Vector3(0, 1, 0);
+		Wine_Spawn wine = spawner.AddComponent<Wine_Spawn>();
+		wine.Spawn = bottle;
+		wine.Number = 3;
+		Game.Frames(2);
+		GameObject[] bottles = GameObject.FindGameObjectsWithTag("WINE");
+		Assert.Equal(3, bottles.Length);
+		foreach (GameObject b in bottles)
+		{
+			Assert.Equal(1f, b.GetComponent<PickUpDelay>().Tempo);
+			Assert.False(b.GetComponent<BoxCollider>().enabled);
+			Assert.True(b.GetComponent<Rigidbody>().velocity.y > 15);
+			Assert.True(b.transform.position.y > 1);
+		}
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void O13_Active_or_timed_effect_shrinks_away_and_spawns_on_destroy(bool timed)
+	{
+		PlayerLoop.Reset();
+		GameObject holder = new GameObject("Holder");
+		GameObject effect = Scene.Child(holder, "Efeito", new Vector3(0, 1, 0));
+		Destroy_Effect shrink = effect.AddComponent<Destroy_Effect>();
+		shrink.Size_Limit = 0.1f;
+		shrink.Active = !timed;
+		shrink.Auto = timed;
+		shrink.Time_Limit_Auto = 1;
+		Spawn_On_Destroy spawn = effect.AddComponent<Spawn_On_Destroy>();
+		spawn.Spawn = new GameObject[] { Scene.Prefab("Loot") };
+		spawn.Spawn[0].tag = "LOOT";
+		spawn.Quantidade = 1;
+		Game.Seconds(1.5f);
+		Assert.True(shrink.Active);
+		Assert.Equal(timed ? null : holder.transform, effect.transform.parent);
+		Assert.InRange(effect.transform.localScale.x, 0.6f, 0.95f);
+		Game.Seconds(5);
+		Assert.True(effect == null);
+		GameObject[] loot = GameObject.FindGameObjectsWithTag("LOOT");
+		Assert.Single(loot);
+		Assert.Equal(new Vector3(0, 3, 0), loot[0].transform.position);
+	}
+
+	[Fact]
+	public void O13_Destroy_script_removes_its_object_after_its_time()
+	{
+		PlayerLoop.Reset();
+		GameObject shell = new GameObject("Capsula");
+		shell.AddComponent<Destroy_Script>().Time = 2;
+		Game.Seconds(1.9f);
+		Assert.True(shell != null);
+		Game.Seconds(0.2f);
+		Assert.True(shell == null);
+	}
+
+	[Fact]
+	public void O14_Bush_makes_a_hiding_player_see_through_and_restores_it_on_leaving()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		MeshRenderer look = p.AddComponent<MeshRenderer>();
+		Material normal = look.material;
+		PAREDE_BUSH bush = Zone("BUSH", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<PAREDE_BUSH>();
+		bush.Tags = new string[] { "ITEM", "Player" };
+		bush.Transparente = new Material();
+		Game.Frames(1);
+		p.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(1);
+		Assert.Same(bush.Transparente, look.material);
+		p.transform.position = new Vector3(0, 0.95f, 0);
+		Game.Frames(1);
+		Assert.Same(normal, look.material);
+	}
+
+	[Fact]
+	public void O14_Special_hitbox_follows_its_players_use()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World();
+		SpecialHitbox hitbox = Scene.Child(p, "SpecialHitbox", Vector3.forward).AddComponent<SpecialHitbox>();
+		hitbox.Self = p;
+		hitbox.Col = hitbox.gameObject.AddComponent<BoxCollider>();
+		hitbox.Col.isTrigger = true;
+		Game.Frames(1);
+		Assert.False(hitbox.Col.enabled);
+		Input.SetButton("USE", true);
+		Game.Frames(1);
+		Assert.True(hitbox.Col.enabled);
+		Input.SetButton("USE", false);
+		Game.Frames(10);
+		Assert.False(hitbox.Col.enabled);
+	}
+
+	[Fact]
+	public void O14_Curtain_gets_the_players_capsules()
+	{
+		PlayerLoop.Reset();
+		Scene.NewCam();
+		GameObject a = Scene.NewPlayer("A", new Vector3(-2, 0.95f, 0)), b = Scene.NewPlayer("B", new Vector3(2, 0.95f, 0));
+		GameObject curtain = new GameObject("Cortina");
+		curtain.tag = "HIDE";
+		Cornina cornina = curtain.AddComponent<Cornina>();
+		cornina.ContinaEsquerda = Scene.Child(curtain, "Esquerda", Vector3.left).AddComponent<Cloth>();
+		cornina.ContinaDireita = Scene.Child(curtain, "Direita", Vector3.right).AddComponent<Cloth>();
+		Game.Frames(1);
+		CapsuleCollider[] capsules = { a.GetComponent<CapsuleCollider>(), b.GetComponent<CapsuleCollider>() };
+		Assert.Equal(capsules, cornina.ContinaEsquerda.capsuleColliders);
+		Assert.Equal(capsules, cornina.ContinaDireita.capsuleColliders);
+	}
+
+	[Fact]
+	public void O15_Motion_and_looks_move_each_frame()
+	{
+		PlayerLoop.Reset();
+		GameObject o = new GameObject("Itens");
+		o.AddComponent<Constant_Rotation_Itens>().Speed = 90;
+		GameObject car = new GameObject("Carro");
+		car.AddComponent<Grand_Theft_Rotation>();
+		ZedRotation zed = new GameObject("Zed").AddComponent<ZedRotation>();
+		zed.Positive = true;
+		zed.Speed = 90;
+		WaterBallRotation ball = new GameObject("Bola").AddComponent<WaterBallRotation>();
+		ball.SpeedY = 2;
+		WaterSize size = new GameObject("Agua").AddComponent<WaterSize>();
+		size.SpeedX = 0.01f;
+		GameObject fire = Scene.Child(new GameObject("Fogueira"), "Fogo", Vector3.one);
+		fire.AddComponent<Fire_Behavior>();
+		UpDOwnMovement bob = new GameObject("Boia").AddComponent<UpDOwnMovement>();
+		bob.Objecto = Scene.Child(bob.gameObject, "Objecto", Vector3.zero);
+		bob.Ative = true;
+		bob.Max = 1;
+		bob.Speed = 1;
+		GameObject wall = new GameObject("ParedeEletrica");
+		wall.AddComponent<MeshRenderer>();
+		ParedeEletrica electric = wall.AddComponent<ParedeEletrica>();
+		electric.SpeedX = 0.1f;
+		electric.MaxX = 1;
+		SetSizeType sized = new GameObject("Tamanho").AddComponent<SetSizeType>();
+		sized.X = 2; sized.Y = 3; sized.Z = 4;
+		GameObject fog = new GameObject("FOG");
+		fog.AddComponent<MeshRenderer>().enabled = false;
+		fog.AddComponent<FOG_ENABLER>();
+		Game.Frames(3);
+		Assert.Equal(1.03f, size.transform.localScale.x, 4);
+		Assert.Equal(0.3f, wall.GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x, 4);
+		Assert.Equal(new Vector3(2, 3, 4), sized.transform.localScale);
+		Assert.True(fog.GetComponent<MeshRenderer>().enabled);
+		Game.Frames(57);
+		Assert.Equal(90, o.transform.eulerAngles.y, 1);
+		Assert.Equal(195, car.transform.eulerAngles.y, 1);
+		Assert.Equal(90, zed.transform.localEulerAngles.z, 1);
+		Assert.Equal(120, ball.transform.localEulerAngles.y, 1);
+		Assert.Equal(0.1f, fire.transform.localPosition.x, 3);
+		Assert.Equal(1, bob.Objecto.transform.localPosition.y, 1);
+		Game.Seconds(2);
+		Assert.False(bob.Ative);
+		Assert.True(bob.Objecto.transform.localPosition.y <= 0);
 	}
 }

@@ -811,12 +811,6 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 Delay = true;
 
-                                //hp
-                                if (GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Item_PickUp>().H_Pack == true)
-                                {
-                                    GetComponent<Player_Status>().UsarHP();
-                                }
-
                                 //book (stat book)
                                 if (GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Item_PickUp>().Book == true)
                                 {
