@@ -15,4 +15,16 @@ public static class Game
 		Input.SetButton(button, false);
 		Frames(1);
 	}
+
+	// A box collider tagged as the game tags it (a trigger for a zone).
+	public static GameObject Box(string tag, Vector3 position, Vector3 size, bool trigger = false)
+	{
+		GameObject b = new GameObject(tag);
+		b.tag = tag;
+		b.transform.position = position;
+		BoxCollider box = b.AddComponent<BoxCollider>();
+		box.size = size;
+		box.isTrigger = trigger;
+		return b;
+	}
 }

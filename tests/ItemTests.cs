@@ -48,17 +48,6 @@ public class ItemTests
 		return g.GetComponent<Gun_Behavior>();
 	}
 
-	static GameObject Box(string tag, Vector3 position, Vector3 size, bool trigger = false)
-	{
-		GameObject b = new GameObject(tag);
-		b.tag = tag;
-		b.transform.position = position;
-		BoxCollider box = b.AddComponent<BoxCollider>();
-		box.size = size;
-		box.isTrigger = trigger;
-		return b;
-	}
-
 	static int Pickups() { return GameObject.FindGameObjectsWithTag("ITEM").Length; }
 
 	// The player's HUD as the HUD canvas holds it: bars, texts, 5 hearts, perks and slots, 6 buttons with keyboard and gamepad icons.
@@ -235,7 +224,7 @@ public class ItemTests
 	public void I5_Use_opens_a_chest_lifting_its_lid_and_spilling_its_loot_once_and_use_closes_it()
 	{
 		Scene s = Build();
-		GameObject chest = Box("CHEST", new Vector3(0, 0.5f, 1), new Vector3(1, 1, 0.4f));
+		GameObject chest = Game.Box("CHEST", new Vector3(0, 0.5f, 1), new Vector3(1, 1, 0.4f));
 		Chest_Behavior c = chest.AddComponent<Chest_Behavior>();
 		c.Chest = true;
 		c.MaxItem = 2;
@@ -261,7 +250,7 @@ public class ItemTests
 	// A hide spot in front of the player: fixed, a movable box or a bed, of life 3.
 	static HidePosition Spot(string kind)
 	{
-		GameObject spot = Box("HIDE", new Vector3(0, 1, 1.5f), new Vector3(2, 2, 2));
+		GameObject spot = Game.Box("HIDE", new Vector3(0, 1, 1.5f), new Vector3(2, 2, 2));
 		HidePosition h = spot.AddComponent<HidePosition>();
 		h.Movable = kind == "box";
 		h.Cama = kind == "bed";
@@ -322,7 +311,7 @@ public class ItemTests
 	public void I7_Use_works_a_shower_tap_a_throwable_respawn_and_a_lamp_plug(string tag)
 	{
 		Scene s = Build();
-		GameObject t = Box(tag, new Vector3(0, 1, 1), new Vector3(0.5f, 0.5f, 0.5f));
+		GameObject t = Game.Box(tag, new Vector3(0, 1, 1), new Vector3(0.5f, 0.5f, 0.5f));
 		System.Func<bool> done;
 		if (tag == "TOGGLE")
 		{
@@ -415,7 +404,7 @@ public class ItemTests
 		box.size = new Vector3(1, 1.8f, 0.6f);
 		box.isTrigger = true;
 		Collider_HUD hud = front.AddComponent<Collider_HUD>();
-		GameObject thing = Box(tag, new Vector3(5, 0.5f, 5), new Vector3(0.5f, 0.5f, 0.5f));
+		GameObject thing = Game.Box(tag, new Vector3(5, 0.5f, 5), new Vector3(0.5f, 0.5f, 0.5f));
 		if (tag == "ITEM") thing.AddComponent<Mouse_Pickup>();
 		else thing.AddComponent<Chest_Behavior>().Tampa = Scene.Child(thing, "Tampa", Vector3.zero);
 		Game.Seconds(1);
@@ -457,13 +446,13 @@ public class ItemTests
 	public void I11_Meat_on_a_fire_cooks_in_stages_changing_its_material_and_recovery_values()
 	{
 		PlayerLoop.Reset();
-		GameObject meat = Box("ITEM", new Vector3(5, 0.2f, 0), new Vector3(0.3f, 0.3f, 0.3f));
+		GameObject meat = Game.Box("ITEM", new Vector3(5, 0.2f, 0), new Vector3(0.3f, 0.3f, 0.3f));
 		Meat_Behavior m = meat.AddComponent<Meat_Behavior>();
 		m.MeatObject = meat;
 		MeshRenderer look = meat.AddComponent<MeshRenderer>();
 		m.Cor = new Material[] { new Material(), new Material(), new Material(), new Material() };
 		Health_Recovery food = meat.AddComponent<Health_Recovery>();
-		Box("FIRE", new Vector3(10, 0.5f, 0), Vector3.one, true).AddComponent<AREA_DAMAGE>().Fire_Damage = true;
+		Game.Box("FIRE", new Vector3(10, 0.5f, 0), Vector3.one, true).AddComponent<AREA_DAMAGE>().Fire_Damage = true;
 		Game.Frames(1);
 		Assert.Equal(1, food.Recovery_Value);
 		Assert.Same(m.Cor[0], look.material);

@@ -42,17 +42,6 @@ public class PlayerTests
 		return p;
 	}
 
-	static GameObject Box(string tag, Vector3 position, Vector3 size, bool trigger = false)
-	{
-		GameObject b = new GameObject(tag);
-		b.tag = tag;
-		b.transform.position = position;
-		BoxCollider box = b.AddComponent<BoxCollider>();
-		box.size = size;
-		box.isTrigger = trigger;
-		return b;
-	}
-
 	// Holds an axis (a key bound to it) for some frames, then lets it go for one.
 	static void Hold(string axis, float value, int frames)
 	{
@@ -202,7 +191,7 @@ public class PlayerTests
 		Player_Status dummy = s.Dummy.GetComponent<Player_Status>();
 		dummy.Hit_Point = 0;
 		Game.Seconds(5.1f);
-		GameObject zone = Box("Revive", new Vector3(10, 1, 6), new Vector3(2, 2, 2), true);
+		GameObject zone = Game.Box("Revive", new Vector3(10, 1, 6), new Vector3(2, 2, 2), true);
 		zone.AddComponent<AREA_STUN>().Self = own ? s.Dummy : s.Player;
 		zone.AddComponent<Revive_Colider>();
 		Game.Frames(1);
@@ -244,7 +233,7 @@ public class PlayerTests
 	public void P5_Only_a_wall_in_the_way_stops_the_move(string tag, float z)
 	{
 		GameObject p = Solo();
-		Box(tag, new Vector3(0, 1, 1.5f), new Vector3(4, 2, 1));
+		Game.Box(tag, new Vector3(0, 1, 1.5f), new Vector3(4, 2, 1));
 		Hold("UP_DOWN", 1, 60);
 		Assert.Equal(z, p.transform.position.z, 1);
 	}
@@ -503,7 +492,7 @@ public class PlayerTests
 	{
 		GameObject p = Solo();
 		Stairs_Player stairs = p.GetComponent<Stairs_Player>();
-		Stairs_Object ladder = Box("LADDER", new Vector3(0, 3, 1.4f), new Vector3(1, 6, 0.6f)).AddComponent<Stairs_Object>();
+		Stairs_Object ladder = Game.Box("LADDER", new Vector3(0, 3, 1.4f), new Vector3(1, 6, 0.6f)).AddComponent<Stairs_Object>();
 		ladder.Min_Y = 0.95f;
 		ladder.Max_Y = 3;
 		Game.Press("USE");
@@ -525,7 +514,7 @@ public class PlayerTests
 	{
 		GameObject p = Solo();
 		Player_Status status = p.GetComponent<Player_Status>();
-		GameObject mount = Box("MOUNTED", new Vector3(0, 1, 1.4f), new Vector3(1, 1, 0.6f));
+		GameObject mount = Game.Box("MOUNTED", new Vector3(0, 1, 1.4f), new Vector3(1, 1, 0.6f));
 		MountedGun gun = mount.AddComponent<MountedGun>();
 		gun.Gun = Object.Instantiate(Scene.PistolItemPrefab(), mount.transform.position, Quaternion.identity);
 		gun.Gun.transform.parent = mount.transform;
@@ -578,7 +567,7 @@ public class PlayerTests
 	public void P13_Cancel_Damage_removes_the_zones_damage_3_s_after_it_touches_the_floor()
 	{
 		Solo();
-		GameObject zone = Box("FIRE", new Vector3(10, 3, 0), Vector3.one, true);
+		GameObject zone = Game.Box("FIRE", new Vector3(10, 3, 0), Vector3.one, true);
 		zone.AddComponent<AREA_DAMAGE>();
 		zone.AddComponent<Cancel_Damage>();
 		Game.Frames(1);

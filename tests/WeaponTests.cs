@@ -536,7 +536,7 @@ public class WeaponTests
 		Assert.True(item == null);
 		LineRenderer laser = mine.GetComponent<LineRenderer>();
 		Assert.Equal(mine.transform.FindChild("Laser").position, laser.GetPosition(0));
-		Assert.Equal(3, Vector3.Distance(laser.GetPosition(0), laser.GetPosition(1)), 3);
+		Assert.Equal(3, (laser.GetPosition(0) - laser.GetPosition(1)).magnitude, 3);
 	}
 
 	[Fact]

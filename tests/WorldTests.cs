@@ -14,18 +14,6 @@ public class WorldTests
 		return p;
 	}
 
-	// A trigger box tagged as the game tags its zone.
-	static GameObject Zone(string tag, Vector3 position, Vector3 size)
-	{
-		GameObject z = new GameObject(tag);
-		z.tag = tag;
-		z.transform.position = position;
-		BoxCollider box = z.AddComponent<BoxCollider>();
-		box.size = size;
-		box.isTrigger = true;
-		return z;
-	}
-
 	// A shrinking effect prefab (fire, bubbles, stars, ...), as the game's effects are.
 	static GameObject Effect(string name)
 	{
@@ -47,7 +35,7 @@ public class WorldTests
 		PlayerLoop.Reset();
 		GameObject p = World();
 		Player_Status status = p.GetComponent<Player_Status>();
-		AREA_DAMAGE zone = Zone(kind.ToUpper(), new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_DAMAGE>();
+		AREA_DAMAGE zone = Game.Box(kind.ToUpper(), new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<AREA_DAMAGE>();
 		zone.DAMAGE = 2;
 		zone.Sangue = kind == "hurt" ? Scene.EffectPrefab("Sangue", 1) : null;
 		zone.Fire_Damage = kind == "fire";
@@ -74,19 +62,19 @@ public class WorldTests
 	{
 		PlayerLoop.Reset();
 		Scene.NewCam();
-		GameObject lamp = Zone("LIGHT_PLUG", new Vector3(0, 1, 0), Vector3.one);
+		GameObject lamp = Game.Box("LIGHT_PLUG", new Vector3(0, 1, 0), Vector3.one, true);
 		lamp.GetComponent<BoxCollider>().isTrigger = false;
 		Light_Plug_Behavior plug = lamp.AddComponent<Light_Plug_Behavior>();
 		plug.Toggle = true;
 		Light light = Scene.Child(lamp, "Lampada", Vector3.zero).AddComponent<Light>();
-		GameObject mine = Zone("MINA", new Vector3(3, 0.1f, 0), new Vector3(0.5f, 0.2f, 0.5f));
+		GameObject mine = Game.Box("MINA", new Vector3(3, 0.1f, 0), new Vector3(0.5f, 0.2f, 0.5f), true);
 		mine.AddComponent<Mine_Explosive>();
 		Explosive_Item bomb = mine.AddComponent<Explosive_Item>();
 		bomb.Delay = 0.5f;
 		bomb.Explosao_Hitbox = Scene.Prefab("Explosao");
 		bomb.Explosao_Hitbox.tag = "BOOM";
 		bomb.Explosao_Hitbox.AddComponent<Explosion>().Time_Limit_Auto = 5;
-		AREA_DAMAGE zone = Zone(ice ? "ICE" : "FIRE", new Vector3(0, 10, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
+		AREA_DAMAGE zone = Game.Box(ice ? "ICE" : "FIRE", new Vector3(0, 10, 0), Vector3.one, true).AddComponent<AREA_DAMAGE>();
 		zone.Ice_Damage = ice;
 		Game.Frames(2);
 		Assert.True(light.enabled);
@@ -106,7 +94,7 @@ public class WorldTests
 		PlayerLoop.Reset();
 		GameObject p = World();
 		Player_Status status = p.GetComponent<Player_Status>();
-		AREA_STUN zone = Zone("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_STUN>();
+		AREA_STUN zone = Game.Box("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<AREA_STUN>();
 		zone.Stun_Stars = Effect("Stun_Stars");
 		p.transform.position = new Vector3(5, 0.95f, 0);
 		Game.Frames(2);
@@ -126,7 +114,7 @@ public class WorldTests
 		GameObject p = World();
 		Player_Status status = p.GetComponent<Player_Status>();
 		status.Wet = wet;
-		AREA_STUN zone = Zone("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<AREA_STUN>();
+		AREA_STUN zone = Game.Box("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<AREA_STUN>();
 		zone.Eletricity = true;
 		zone.DAMAGE = 2;
 		p.transform.position = new Vector3(5, 0.95f, 0);
@@ -138,7 +126,7 @@ public class WorldTests
 	// A pool of water (not shallow) at x = 5, over the ground.
 	static Water_Behavior Pool()
 	{
-		Water_Behavior pool = Zone("WATER", new Vector3(5, 1.01f, 0), new Vector3(2, 2, 2)).AddComponent<Water_Behavior>();
+		Water_Behavior pool = Game.Box("WATER", new Vector3(5, 1.01f, 0), new Vector3(2, 2, 2), true).AddComponent<Water_Behavior>();
 		pool.Splash = Scene.EffectPrefab("Splash", 5);
 		pool.Splash.tag = "SPLASH";
 		pool.Bolhas = Effect("Bolhas");
@@ -175,7 +163,7 @@ public class WorldTests
 		PlayerLoop.Reset();
 		GameObject p = World();
 		Pool();
-		GameObject stone = Zone("Untagged", new Vector3(-5, 1, 0), new Vector3(0.2f, 0.2f, 0.2f));
+		GameObject stone = Game.Box("Untagged", new Vector3(-5, 1, 0), new Vector3(0.2f, 0.2f, 0.2f), true);
 		p.transform.position = new Vector3(5, 0.95f, 0);
 		Game.Frames(2);
 		stone.transform.position = new Vector3(5, 1, 0);
@@ -194,7 +182,7 @@ public class WorldTests
 	{
 		PlayerLoop.Reset();
 		World();
-		GameObject balloon = Zone("ITEM", new Vector3(5, 3, 0), new Vector3(0.3f, 0.3f, 0.3f));
+		GameObject balloon = Game.Box("ITEM", new Vector3(5, 3, 0), new Vector3(0.3f, 0.3f, 0.3f), true);
 		balloon.AddComponent<Rigidbody>();
 		Water_Behavior water = balloon.AddComponent<Water_Behavior>();
 		water.Baloon = true;
@@ -223,7 +211,7 @@ public class WorldTests
 		chuveiro.Colider = water.gameObject;
 		chuveiro.Toggle = Scene.Child(shower, "Registro", Vector3.zero);
 		chuveiro.Som = shower.AddComponent<AudioSource>();
-		GameObject tap = Zone("TOGGLE", Vector3.zero, Vector3.one);
+		GameObject tap = Game.Box("TOGGLE", Vector3.zero, Vector3.one, true);
 		Toggle_Behavior toggle = tap.AddComponent<Toggle_Behavior>();
 		toggle.Type = 1;
 		toggle.Target = shower;
@@ -251,7 +239,7 @@ public class WorldTests
 	{
 		PlayerLoop.Reset();
 		Scene.NewCam();
-		GameObject glass = Zone("GLASS", new Vector3(0, 1, 0), new Vector3(2, 2, 0.1f));
+		GameObject glass = Game.Box("GLASS", new Vector3(0, 1, 0), new Vector3(2, 2, 0.1f), true);
 		glass.GetComponent<BoxCollider>().isTrigger = false;
 		MeshRenderer look = glass.AddComponent<MeshRenderer>();
 		GlassBehavior behavior = glass.AddComponent<GlassBehavior>();
@@ -259,7 +247,7 @@ public class WorldTests
 		behavior.Particles = Scene.Prefab("Vidro_Quebrado");
 		behavior.Particles.tag = "SHARDS";
 		behavior.SomVidro = glass.AddComponent<AudioSource>();
-		AREA_DAMAGE blast = Zone("BOOM", new Vector3(0, 5, 0), Vector3.one).AddComponent<AREA_DAMAGE>();
+		AREA_DAMAGE blast = Game.Box("BOOM", new Vector3(0, 5, 0), Vector3.one, true).AddComponent<AREA_DAMAGE>();
 		blast.DAMAGE = damage;
 		Game.Frames(1);
 		blast.transform.position = new Vector3(0, 1, 0);
@@ -281,7 +269,7 @@ public class WorldTests
 		PlayerLoop.Reset();
 		GameObject p = World();
 		Player_Status status = p.GetComponent<Player_Status>();
-		Temperature_HitBox zone = Zone("TEMPERATURE", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<Temperature_HitBox>();
+		Temperature_HitBox zone = Game.Box("TEMPERATURE", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<Temperature_HitBox>();
 		zone.HOT = hot;
 		zone.Temperature_Climax = climax;
 		zone.Speed = 2;
@@ -320,7 +308,7 @@ public class WorldTests
 	// A hall call (type 2, floor) or cab button (type 3: 1 up, 2 open, 3 down), used as the use collider uses a TOGGLE.
 	static Toggle_Behavior Button(Elevador_MainScript e, int type, int num)
 	{
-		Toggle_Behavior b = Zone("TOGGLE", new Vector3(0, 20, 0), Vector3.one).AddComponent<Toggle_Behavior>();
+		Toggle_Behavior b = Game.Box("TOGGLE", new Vector3(0, 20, 0), Vector3.one, true).AddComponent<Toggle_Behavior>();
 		b.Target = e.gameObject;
 		b.Type = type;
 		b.Num = num;
@@ -391,7 +379,7 @@ public class WorldTests
 	public void O11_Teleport_zone_puts_what_enters_it_at_ground_level()
 	{
 		PlayerLoop.Reset();
-		Zone("Untagged", new Vector3(5, 5, 0), new Vector3(2, 2, 2)).AddComponent<Teleport_Code>();
+		Game.Box("Untagged", new Vector3(5, 5, 0), new Vector3(2, 2, 2), true).AddComponent<Teleport_Code>();
 		GameObject crate = new GameObject("Crate");
 		crate.AddComponent<BoxCollider>();
 		crate.transform.position = new Vector3(-5, 5, 1);
@@ -474,7 +462,7 @@ public class WorldTests
 		GameObject p = World();
 		MeshRenderer look = p.AddComponent<MeshRenderer>();
 		Material normal = look.material;
-		PAREDE_BUSH bush = Zone("BUSH", new Vector3(5, 1, 0), new Vector3(2, 2, 2)).AddComponent<PAREDE_BUSH>();
+		PAREDE_BUSH bush = Game.Box("BUSH", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<PAREDE_BUSH>();
 		bush.Tags = new string[] { "ITEM", "Player" };
 		bush.Transparente = new Material();
 		Game.Frames(1);

@@ -109,10 +109,7 @@ namespace UnityEngine
 
 	public class Canvas : Behaviour { }
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get { return true; } }
-	}
+	public class AsyncOperation : YieldInstruction { }
 
 	public static class Resources
 	{

@@ -45,7 +45,6 @@ namespace UnityEngine
 		public int layer;
 		public bool activeSelf = true;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -160,9 +159,7 @@ namespace UnityEngine
 		public bool CompareTag(string t) { return gameObject.tag == t; }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		internal override void DestroyNow()
 		{
@@ -204,7 +201,7 @@ namespace UnityEngine
 		internal bool done;
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -262,7 +259,6 @@ namespace UnityEngine
 			foreach (Transform c in children) if (c.name == n) return c;
 			return null;
 		}
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
 	public class RectTransform : Transform
