@@ -27,4 +27,21 @@ public static class Game
 		box.isTrigger = trigger;
 		return b;
 	}
+
+	// The camera, the ground (top at y = 0) and one player standing at the origin.
+	public static GameObject Alone()
+	{
+		Scene.NewCam();
+		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
+		return Scene.NewPlayer("P", new Vector3(0, 0.95f, 0));
+	}
+
+	// After the perk draw, pins the players' perks to ones that change nothing the tests look at
+	// (Extra XP, Long Vision, Laser Gun, Bullseye, Fatman); their life is full after.
+	public static void PinPerks(params GameObject[] players)
+	{
+		Frames(2);
+		foreach (GameObject p in players) p.GetComponent<Perks_Player>().Perk_List = new int[] { 2, 4, 7, 8, 9 };
+		Frames(8);
+	}
 }

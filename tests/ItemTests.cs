@@ -30,10 +30,7 @@ public class ItemTests
 		icons.ITEM_PICKUP = new GameObject[] { s.PistolPickup, pick };
 		icons.Inventory_Images = new Sprite[] { new Sprite(), new Sprite() };
 		icons.Inventory_ID_Name = new string[] { "Pistol", "Ammo" };
-		Game.Frames(2);
-		s.Player.GetComponent<Perks_Player>().Perk_List = new int[] { 2, 4, 7, 8, 9 };
-		s.Dummy.GetComponent<Perks_Player>().Perk_List = new int[] { 2, 4, 7, 8, 9 };
-		Game.Frames(8);
+		Game.PinPerks(s.Player, s.Dummy);
 		return s;
 	}
 

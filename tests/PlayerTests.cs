@@ -12,24 +12,15 @@ public class PlayerTests
 		PlayerLoop.Reset();
 		Scene s = Scene.Build();
 		s.Player.GetComponent<Player_Status>().Assassino = assassin;
-		Pin(s.Player, s.Dummy);
+		Game.PinPerks(s.Player, s.Dummy);
 		return s;
-	}
-
-	static void Pin(params GameObject[] players)
-	{
-		Game.Frames(2);
-		foreach (GameObject p in players) p.GetComponent<Perks_Player>().Perk_List = new int[] { 2, 4, 7, 8, 9 };
-		Game.Frames(8);
 	}
 
 	// The camera, the ground and one player alone (online: a host's local player with Online_Player and Use_Online_Code).
 	static GameObject Solo(bool online = false)
 	{
 		PlayerLoop.Reset();
-		Scene.NewCam();
-		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
-		GameObject p = Scene.NewPlayer("P", new Vector3(0, 0.95f, 0));
+		GameObject p = Game.Alone();
 		if (online)
 		{
 			NetworkIdentity id = p.AddComponent<NetworkIdentity>();
@@ -38,7 +29,7 @@ public class PlayerTests
 			p.AddComponent<Online_Player>().NET = true;
 			p.AddComponent<Use_Online_Code>().Col = p.GetComponent<Player_Status>().USE_COL;
 		}
-		Pin(p);
+		Game.PinPerks(p);
 		return p;
 	}
 

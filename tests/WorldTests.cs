@@ -7,9 +7,7 @@ public class WorldTests
 	// The camera, the ground (top at y = 0) and a player standing at the origin; its life is full after the start delay.
 	static GameObject World()
 	{
-		Scene.NewCam();
-		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
-		GameObject p = Scene.NewPlayer("P", new Vector3(0, 0.95f, 0));
+		GameObject p = Game.Alone();
 		Game.Frames(10);
 		return p;
 	}
