@@ -134,6 +134,8 @@ public class ItemTests
 		Assert.Equal(aiming, drop.GetComponent<Throw_Damage>().Active);
 		Assert.True(gun == null);
 		Assert.True(s.Player.GetComponent<Inventory>().Itens[0] == null);
+		Game.Seconds(3);
+		Assert.Equal(0.15f, drop.transform.position.y, 2);
 	}
 
 	[Theory]
@@ -422,13 +424,16 @@ public class ItemTests
 		Enable_Mouse_Text mouse = s.Cam.GetComponent<Enable_Mouse_Text>();
 		h.Mouse_Position_Mouse.gameObject.AddComponent<Mouse_FollowBehavior>();
 		s.Pistol.AddComponent<Mouse_Pickup>();
-		Input.mousePosition = new Vector3(600, 100, 0);
-		s.Pistol.SendMessage("OnMouseEnter");
+		s.Cam.GetComponent<Camera_Behaviour>().enabled = false;
+		s.Cam.transform.position = new Vector3(0, 0.15f, 4); // looking back at the pistol from behind it
+		s.Cam.transform.eulerAngles = new Vector3(0, 180, 0);
+		Input.mousePosition = new Vector3(400, 300, 0);
 		Game.Frames(1);
 		Assert.True(mouse.Text_Mouse && h.Mouse_Position_Mouse.enabled);
 		Assert.Equal("Pistol", h.Mouse_Position_Mouse.text);
-		Assert.Equal(new Vector3(600 - 800 / 20, 100 + 600 / 20, 0), h.Mouse_Position_Mouse.transform.position);
-		s.Pistol.SendMessage("OnMouseExit");
+		Assert.Equal(new Vector3(400 + 800 / 20, 300 + 600 / 20, 0), h.Mouse_Position_Mouse.transform.position);
+		Input.mousePosition = new Vector3(0, 600, 0);
+		Game.Frames(1);
 		Assert.False(mouse.Text_Mouse);
 		Gun(s, 0, 12);
 		Game.Frames(1);

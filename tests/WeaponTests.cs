@@ -178,7 +178,8 @@ public class WeaponTests
 		plug.Toggle = true;
 		Light lamp = Scene.Child(t, "Lamp", Vector3.zero).AddComponent<Light>();
 		Rigidbody body = t.AddComponent<Rigidbody>();
-		body.useGravity = false;
+		Scene.NewGround(new Vector3(0, 0.05f, 0), new Vector3(10, 1, 10)); // the crate rests on it
+		Game.Frames(2);
 		gun.GetComponent<Gun_Behavior>().Shooting = true;
 		Game.Frames(2);
 		Assert.Equal(tag == "EXPLOSIVE" || tag == "MINA", bomb.Active);
@@ -188,6 +189,8 @@ public class WeaponTests
 		Assert.Equal(tag != "LIGHT_PLUG", lamp.enabled);
 		Assert.Equal(tag == "GLASS" || tag == "WALL", t.transform.childCount == 2);
 		Assert.True(body.velocity.x > 0);
+		Game.Seconds(0.5f);
+		Assert.Equal(1.05f, t.transform.position.y, 2);
 	}
 
 	[Fact]
@@ -283,7 +286,7 @@ public class WeaponTests
 		GameObject item = Hold(s.Player, Launcher(kunai, true));
 		AimAndShoot(1);
 		GameObject thrown = GameObject.Find("Kunai(Clone)");
-		Game.Seconds(1.5f);
+		for (int i = 0; i < 90 && s.Player.transform.position.z < 1; i++) Game.Frames(1);
 		Assert.True(s.Player.transform.position.z > 5);
 		Assert.Equal(thrown.transform.position.z, s.Player.transform.position.z, 2);
 		Assert.True(item == null);
@@ -373,7 +376,8 @@ public class WeaponTests
 		Assert.True(GameObject.Find("Boomerang_PickUp(Clone)") == null);
 		Game.Seconds(1);
 		Assert.True(thrown == null);
-		Assert.NotNull(GameObject.Find("Boomerang_PickUp(Clone)"));
+		Game.Seconds(1);
+		Assert.Equal(0.05f, GameObject.Find("Boomerang_PickUp(Clone)").transform.position.y, 2);
 	}
 
 	// An explosion prefab that grows (Explosion) and lights up (Explosive_Light).
@@ -456,6 +460,8 @@ public class WeaponTests
 		Extintor_Behavior held = Hold(s.Player, Extinguisher()).GetComponent<Extintor_Behavior>();
 		Player_Status dummy = s.Dummy.GetComponent<Player_Status>();
 		dummy.OnFire = true;
+		held.Luz = held.gameObject.AddComponent<Light>();
+		held.Fumaca.startLifetime = 1;
 		AimAndShoot(90);
 		Assert.True(dummy.OnFire);
 		Assert.True(held.Shot_Sound.isPlaying);
@@ -463,6 +469,13 @@ public class WeaponTests
 		Input.SetButton("COMBAT_SHOT", true);
 		Game.Frames(40);
 		Assert.False(dummy.OnFire);
+		Assert.True(held.Luz.enabled);
+		Input.SetButton("COMBAT_SHOT", false);
+		Game.Seconds(held.Fumaca.startLifetime);
+		Assert.False(held.Luz.enabled || held.Fumaca.isPlaying);
+		Input.SetButton("COMBAT_SHOT", true);
+		Game.Frames(2);
+		Assert.True(held.Luz.enabled && held.Fumaca.isPlaying);
 	}
 
 	[Theory]
@@ -600,6 +613,11 @@ public class WeaponTests
 		Assert.False(m.Delay);
 		Assert.True(m.Heat < 60);
 		Assert.Equal(ammo, gun.Ammo);
+		Game.Seconds(m.Smoke.startLifetime);
+		Assert.False(m.Smoke.isPlaying);
+		m.Shooting = true;
+		Game.Seconds(7);
+		Assert.True(m.Delay && m.Smoke.isPlaying);
 	}
 
 	[Fact]

@@ -13,13 +13,20 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
+	// Plays until Stop(); with loop off it also ends startLifetime seconds of frame time after it played or its loop was turned off.
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying;
-		public bool loop = true;
+		double end = double.MinValue;
+		bool _loop = true;
 		public float startLifetime = 5;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public bool isPlaying { get { return PlayerLoop.now + 1e-6 < end; } }
+		public bool loop
+		{
+			get { return _loop; }
+			set { if (isPlaying && value != _loop) end = value ? double.MaxValue : PlayerLoop.now + startLifetime; _loop = value; }
+		}
+		public void Play() { end = _loop ? double.MaxValue : PlayerLoop.now + startLifetime; }
+		public void Stop() { end = double.MinValue; }
 	}
 
 	public class Light : Behaviour

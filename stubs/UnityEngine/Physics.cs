@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine: plain box physics (colliders as world boxes, raycasts, trigger and collision messages, falling rigidbodies).
+// Stand-in for Unity's engine: plain box physics (colliders as world boxes, raycasts, trigger, collision and mouse-over messages, falling rigidbodies).
 using System;
 using System.Collections.Generic;
 
@@ -52,13 +52,11 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public bool isKinematic;
 		public bool useGravity = true;
-		internal bool resting;
 
 		public void AddForce(Vector3 force)
 		{
 			if (isKinematic) return;
 			velocity = velocity + force * 0.02f;
-			resting = false;
 		}
 	}
 
@@ -89,8 +87,27 @@ namespace UnityEngine
 	public static class Physics
 	{
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static GameObject mouseOver;
 
-		internal static void Reset() { touching.Clear(); }
+		internal static void Reset() { touching.Clear(); mouseOver = null; }
+
+		// The engine's mouse-over messages: the ray from the main camera through the mouse picks the object under it.
+		internal static void MouseOver()
+		{
+			Camera cam = Camera.main;
+			GameObject over = null;
+			RaycastHit hit;
+			if (cam != null)
+			{
+				float tan = (float)Math.Tan(cam.fieldOfView * Math.PI / 360), w = Screen.width, h = Screen.height;
+				Vector3 d = new Vector3((2 * Input.mousePosition.x / w - 1) * tan * w / h, (2 * Input.mousePosition.y / h - 1) * tan, 1);
+				if (Raycast(cam.transform.position, cam.transform.rotation * d, out hit, cam.farClipPlane)) over = hit.collider.gameObject;
+			}
+			if (over == mouseOver) return;
+			if (mouseOver != null) Message(mouseOver, "OnMouseExit", null);
+			mouseOver = over;
+			if (over != null) Message(over, "OnMouseEnter", null);
+		}
 
 		static List<Collider> Live()
 		{
@@ -162,15 +179,19 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
+			List<Collider> live = Live();
+			List<Bounds> walls = live.FindAll(c => !c.isTrigger && c.GetComponentInParent<Rigidbody>() == null).ConvertAll(c => c.bounds);
 			foreach (GameObject go in PlayerLoop.objects.ToArray())
 			{
 				if (!go.activeInHierarchy) continue;
 				Rigidbody rb = go.GetComponent<Rigidbody>();
-				if (rb == null || rb.isKinematic || rb.resting) continue;
+				if (rb == null || rb.isKinematic) continue;
 				if (rb.useGravity) rb.velocity = rb.velocity + new Vector3(0, -9.81f * dt, 0);
-				rb.transform.position = rb.transform.position + rb.velocity * dt;
+				// Its own shape, also while switched off: the engine would push it back out of what it sank into meanwhile.
+				List<Collider> own = new List<Collider>(go.GetComponentsInChildren<Collider>()).FindAll(c => !c.isTrigger && c.GetComponentInParent<Rigidbody>() == rb);
+				Vector3 v = rb.velocity;
+				rb.velocity = new Vector3(Move(rb, own, walls, 0, v.x * dt) ? 0 : v.x, Move(rb, own, walls, 1, v.y * dt) ? 0 : v.y, Move(rb, own, walls, 2, v.z * dt) ? 0 : v.z);
 			}
-			List<Collider> live = Live();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
@@ -196,6 +217,41 @@ namespace UnityEngine
 			touching = now;
 		}
 
+		// A body stops Sink deep in what holds it, so that the contact is seen; faces within Touch of each other touch.
+		const float Sink = 1e-4f, Touch = 1e-3f;
+
+		// Moves a body along one axis, short of the walls (non-trigger colliders without a Rigidbody) that the move would take
+		// its own colliders into; true when a wall stopped it.
+		static bool Move(Rigidbody body, List<Collider> own, List<Bounds> walls, int axis, float delta)
+		{
+			float dist = Math.Abs(delta);
+			bool stopped = false;
+			foreach (Collider c in own)
+			{
+				Bounds b = c.bounds;
+				foreach (Bounds w in walls)
+				{
+					float gap = delta > 0 ? At(w.min, axis) - At(b.max, axis) : At(b.min, axis) - At(w.max, axis);
+					if (gap < -Touch || gap + Sink >= dist || !Across(b, w, axis)) continue;
+					dist = Math.Max(0, gap + Sink);
+					stopped = true;
+				}
+			}
+			Vector3 unit = axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward;
+			body.transform.position = body.transform.position + unit * (Math.Sign(delta) * dist);
+			return stopped;
+		}
+
+		static float At(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
+
+		// The two boxes overlap by more than a touch on both axes other than this one.
+		static bool Across(Bounds a, Bounds b, int axis)
+		{
+			for (int k = 0; k < 3; k++)
+				if (k != axis && (At(a.max, k) <= At(b.min, k) + Touch || At(a.min, k) >= At(b.max, k) - Touch)) return false;
+			return true;
+		}
+
 		static void Collide(Collider a, Collider b)
 		{
 			Rigidbody ra = a.GetComponentInParent<Rigidbody>(), rb = b.GetComponentInParent<Rigidbody>();
@@ -204,23 +260,18 @@ namespace UnityEngine
 			Vector3 lo = new Vector3(Math.Max(x.min.x, y.min.x), Math.Max(x.min.y, y.min.y), Math.Max(x.min.z, y.min.z));
 			Vector3 hi = new Vector3(Math.Min(x.max.x, y.max.x), Math.Min(x.max.y, y.max.y), Math.Min(x.max.z, y.max.z));
 			ContactPoint[] contact = { new ContactPoint { _point = (lo + hi) * 0.5f } };
-			Stop(ra, rb);
-			Stop(rb, ra);
 			Message(a, "OnCollisionEnter", new Collision { _collider = b, _contacts = contact });
 			Message(b, "OnCollisionEnter", new Collision { _collider = a, _contacts = contact });
 		}
 
-		static void Stop(Rigidbody body, Rigidbody other)
-		{
-			if (body == null || other != null || body.isKinematic) return;
-			body.velocity = Vector3.zero;
-			body.resting = true;
-		}
-
 		static void Message(Collider target, string message, object arg)
 		{
-			if (target.destroyed) return;
-			foreach (Component c in target.gameObject.components.ToArray())
+			if (!target.destroyed) Message(target.gameObject, message, arg);
+		}
+
+		static void Message(GameObject target, string message, object arg)
+		{
+			foreach (Component c in target.components.ToArray())
 				if (c is MonoBehaviour && PlayerLoop.Runs(c)) PlayerLoop.Send(c, message, arg);
 		}
 	}
