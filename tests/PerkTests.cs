@@ -153,10 +153,22 @@ public class PerkTests
 		Assert.Equal(5, perks.XP_Points);
 		Assert.True(perks.Perk_List.All(id => id == 0));
 		Assert.True(perks.Perks.All(on => !on));
+		Assert.False(s.Player.GetComponent<Player_Status>().Runner_Up);
+		Assert.Equal(2f, s.Player.GetComponent<Movement_Script>().Multiplier);
 		Game.Seconds(1.2f);
 		Assert.Equal(1, perks.Level);
 		Assert.Equal(0, perks.XP_Points);
 		Assert.True(perks.Perk_List.Distinct().Count() > 1);
+		// Librarian and Cientist Man hand their book and crowbar (here pistols) again in every round.
+		s.Cam.GetComponent<Perks>().Perk_List = Scene.PerkNames;
+		s.Cam.GetComponent<Inventory_Icons>().ITEM_Player = Enumerable.Repeat(s.PistolItem, 75).ToArray();
+		for (int round = 1; round <= 2; round++)
+		{
+			perks.Starto();
+			perks.Perk_List = new int[] { 21, 30, 2, 4, 7 };
+			Game.Seconds(1.2f);
+			Assert.Equal(2 * round, s.Player.GetComponent<Inventory>().Itens.Count(i => i != null));
+		}
 	}
 
 	[Theory]

@@ -83,17 +83,26 @@ public class PlayerTests
 		p.GetComponent<Inventory>().Itens[2] = gun;
 		status.Hit_Point = 3;
 		status.Undiable = status.Medic = status.LakeBoy = status.Fatman = true;
+		status.Cientist_Man = status.Centurion = status.FishMan = true;
 		move.Stamina = 1;
 		move.Speed = 7;
 		p.GetComponent<Online_Player>().Gamu_Starto();
 		Assert.Equal(1, status.Hit_Point);
 		Assert.False(status.Undiable || status.Medic || status.LakeBoy || status.Fatman);
+		Assert.False(status.Cientist_Man || status.Centurion || status.FishMan);
+		Assert.False(status.Extra_XP || status.LONG_VISION || status.Runner_Up);
 		Assert.Equal(5f, move.Stamina);
 		Assert.Equal(3f, move.Speed);
+		Assert.Equal(2f, move.Multiplier);
 		Assert.Equal(0, p.GetComponent<Perks_Player>().Level);
 		Game.Frames(7);
 		Assert.Equal(8, status.Hit_Point);
 		Assert.True(gun == null);
+		// The new draw: only its active perks (the first two) are set.
+		p.GetComponent<Perks_Player>().Perk_List = new int[] { 7, 8, 2, 4, 9 };
+		Game.Seconds(1.2f);
+		Assert.True(status.Laser_Gun && status.Bullseye);
+		Assert.False(status.Extra_XP || status.LONG_VISION || status.Runner_Up || status.Fatman);
 	}
 
 	[Theory]

@@ -202,6 +202,9 @@ public class Player_Status : NetworkBehaviour
 		Leafy = false;
 		Australian = false;
 		Wizzard = false;
+		Cientist_Man = false;
+		Centurion = false;
+		FishMan = false;
 	}
 
 	void OnLifeChange(int HITO)

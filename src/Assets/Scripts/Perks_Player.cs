@@ -67,7 +67,6 @@ public class Perks_Player : NetworkBehaviour {
 
 		StartCoroutine(DelayPerks(1));
 
-		PerkBehaviors();
 		Extra_Int = 0;
 		Extra_Timer = 0;
 		Extra_Bool = false;
@@ -82,6 +81,7 @@ public class Perks_Player : NetworkBehaviour {
 		Fireman_ITem = false;
 		Mechanic_Item = false;
 		Medic_Item = false;
+		Book_Item = false;
 		Swimmer_Item = false;
 		Ice_Item = false;
 		Trap_Item = false;
@@ -89,6 +89,7 @@ public class Perks_Player : NetworkBehaviour {
 		Axe_Item = false;
 		Boomerang_Item = false;
 		Mage_Item = false;
+		CrowBat_Item = false;
 		Roma_Item = false;
 
 	}
@@ -102,7 +103,6 @@ public class Perks_Player : NetworkBehaviour {
 
 		StartCoroutine(DelayPerks(1));
 
-		PerkBehaviors();
 		Extra_Int = 0;
 		Extra_Timer = 0;
 		Extra_Bool = false;
@@ -118,7 +118,6 @@ public class Perks_Player : NetworkBehaviour {
 
 		StartCoroutine(DelayPerks(1));
 
-		PerkBehaviors();
 		Extra_Int = 0;
 		Extra_Timer = 0;
 	}
