@@ -162,6 +162,7 @@ public class ItemTests
 		Assert.Equal(3, Pickups());
 		Assert.True(inventory.Drop_Dead);
 		foreach (GameObject item in inventory.Itens) Assert.True(item == null);
+		Assert.True(GameObject.Find("Pistol(Clone)") == null);
 	}
 
 	[Fact]

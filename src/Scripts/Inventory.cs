@@ -67,6 +67,7 @@ public class Inventory : NetworkBehaviour
             if (Itens[i] != null)
             {
                 Current_Item = i;
+                GetComponent<Aim_Behavior>().Current_Hold_Item = Itens[i];
 
                
                     if (GetComponent<Online_Player>() != null)
