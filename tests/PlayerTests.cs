@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
@@ -40,6 +41,16 @@ public class PlayerTests
 		Game.Frames(frames);
 		Input.SetAxis(axis, 0);
 		Game.Frames(1);
+	}
+
+	// What the stand-in writes to the error output (a message's exception) while act runs.
+	static string Errors(System.Action act)
+	{
+		TextWriter stderr = System.Console.Error;
+		StringWriter errors = new StringWriter();
+		System.Console.SetError(errors);
+		try { act(); } finally { System.Console.SetError(stderr); }
+		return errors.ToString();
 	}
 
 	// The ghost prefab: Movement_Ghost wired as the player's movement is.
@@ -165,6 +176,7 @@ public class PlayerTests
 		Game.Seconds(2);
 		Assert.True(p.GetComponent<CapsuleCollider>().enabled);
 		Assert.True(status.Dead);
+		Assert.Equal("", Errors(() => Game.Frames(1)));
 	}
 
 	[Fact]

@@ -172,7 +172,7 @@ public class Movement_Script : NetworkBehaviour {
             else
             {
                 ////If he is online, spawn a ghost
-                if (GetComponent<Online_Player>().NET)
+                if (GetComponent<Online_Player>() != null && GetComponent<Online_Player>().NET)
                 {
                     if (isLocalPlayer)
                     {
