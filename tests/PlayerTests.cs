@@ -532,6 +532,7 @@ public class PlayerTests
 		gun.Gun.transform.parent = mount.transform;
 		gun.Smoke = mount.AddComponent<ParticleSystem>();
 		gun.Type = 1;
+		gun.Place = Scene.Child(mount, "Place", new Vector3(0, -0.05f, -1.4f));
 		gun.MinRotation = gun.ZedMinRotation = -45;
 		gun.MaxRotation = gun.ZedMaxRotation = 45;
 		Game.Press("USE");
@@ -548,7 +549,7 @@ public class PlayerTests
 		Input.SetButton("COMBAT_SHOT", false);
 		Game.Frames(1);
 		Assert.False(gun.Shooting);
-		Game.Press("USE");
+		Assert.Equal("", Errors(() => Game.Press("USE")));
 		Assert.False(status.Mounted || gun.Ocupied);
 		Assert.Null(p.transform.parent);
 	}

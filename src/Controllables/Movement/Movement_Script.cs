@@ -1024,11 +1024,11 @@ public class Movement_Script : NetworkBehaviour {
                             GetComponentInParent<MountedGun>().Ocupied = false;
                             if (Self.GetComponent<NetworkBehaviour>().isServer)
                             {
-                                GetComponentInParent<MountedGun>().Rpc_Hide(true);
+                                GetComponentInParent<MountedGun>().Rpc_Hide(false);
                             }
                             else                         
                             {
-                                GetComponentInParent<MountedGun>().Cmd_Hide(true);
+                                GetComponentInParent<MountedGun>().Cmd_Hide(false);
                             }
 
                             GetComponent<Player_Status>().Mounted = false;
