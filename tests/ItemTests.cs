@@ -370,6 +370,13 @@ public class ItemTests
 		Assert.Equal("OFF", h.Texto_Combate.text);
 		Assert.Equal(0.8f, h.Temperature.fillAmount, 2);
 		Assert.True(h.Painel.enabled);
+		Game.Press("COMBAT_TOGGLE");
+		Input.SetButton("COMBAT_AIM", true);
+		Game.Frames(1);
+		Assert.Equal("Throw", h.Button_Text[2].text);
+		Input.SetButton("COMBAT_AIM", false);
+		Game.Frames(1);
+		Assert.Equal("Drop", h.Button_Text[2].text);
 	}
 
 	[Fact]

@@ -339,7 +339,7 @@ public class Hud_PlayerBehavior : MonoBehaviour {
             Button_BG[0].enabled = false;
             Button_Icons[0].enabled = false;
           }
-          Button_Text[2].text = "Drop";
+          Button_Text[2].text = GetComponent<Player_Status>().Combate_Mode && GetComponent<Player_Status>().Aiming ? "Throw" : "Drop";
           Button_BG[2].enabled = true;
           Button_Icons[2].enabled = true;
         }
