@@ -164,6 +164,7 @@ public class ItemTests
 		Assert.Equal(3, Pickups());
 		Assert.True(inventory.Drop_Dead);
 		foreach (GameObject item in inventory.Itens) Assert.True(item == null);
+		Assert.True(GameObject.Find("Pistol(Clone)") == null);
 	}
 
 	[Fact]
@@ -371,6 +372,13 @@ public class ItemTests
 		Assert.Equal("OFF", h.Texto_Combate.text);
 		Assert.Equal(0.8f, h.Temperature.fillAmount, 2);
 		Assert.True(h.Painel.enabled);
+		Game.Press("COMBAT_TOGGLE");
+		Input.SetButton("COMBAT_AIM", true);
+		Game.Frames(1);
+		Assert.Equal("Throw", h.Button_Text[2].text);
+		Input.SetButton("COMBAT_AIM", false);
+		Game.Frames(1);
+		Assert.Equal("Drop", h.Button_Text[2].text);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
@@ -42,6 +43,16 @@ public class PlayerTests
 		Game.Frames(1);
 	}
 
+	// What the stand-in writes to the error output (a message's exception) while act runs.
+	static string Errors(System.Action act)
+	{
+		TextWriter stderr = System.Console.Error;
+		StringWriter errors = new StringWriter();
+		System.Console.SetError(errors);
+		try { act(); } finally { System.Console.SetError(stderr); }
+		return errors.ToString();
+	}
+
 	// The ghost prefab: Movement_Ghost wired as the player's movement is.
 	static GameObject GhostPrefab()
 	{
@@ -83,17 +94,26 @@ public class PlayerTests
 		p.GetComponent<Inventory>().Itens[2] = gun;
 		status.Hit_Point = 3;
 		status.Undiable = status.Medic = status.LakeBoy = status.Fatman = true;
+		status.Cientist_Man = status.Centurion = status.FishMan = true;
 		move.Stamina = 1;
 		move.Speed = 7;
 		p.GetComponent<Online_Player>().Gamu_Starto();
 		Assert.Equal(1, status.Hit_Point);
 		Assert.False(status.Undiable || status.Medic || status.LakeBoy || status.Fatman);
+		Assert.False(status.Cientist_Man || status.Centurion || status.FishMan);
+		Assert.False(status.Extra_XP || status.LONG_VISION || status.Runner_Up);
 		Assert.Equal(5f, move.Stamina);
 		Assert.Equal(3f, move.Speed);
+		Assert.Equal(2f, move.Multiplier);
 		Assert.Equal(0, p.GetComponent<Perks_Player>().Level);
 		Game.Frames(7);
 		Assert.Equal(8, status.Hit_Point);
 		Assert.True(gun == null);
+		// The new draw: only its active perks (the first two) are set.
+		p.GetComponent<Perks_Player>().Perk_List = new int[] { 7, 8, 2, 4, 9 };
+		Game.Seconds(1.2f);
+		Assert.True(status.Laser_Gun && status.Bullseye);
+		Assert.False(status.Extra_XP || status.LONG_VISION || status.Runner_Up || status.Fatman);
 	}
 
 	[Theory]
@@ -156,6 +176,7 @@ public class PlayerTests
 		Game.Seconds(2);
 		Assert.True(p.GetComponent<CapsuleCollider>().enabled);
 		Assert.True(status.Dead);
+		Assert.Equal("", Errors(() => Game.Frames(1)));
 	}
 
 	[Fact]
@@ -511,6 +532,7 @@ public class PlayerTests
 		gun.Gun.transform.parent = mount.transform;
 		gun.Smoke = mount.AddComponent<ParticleSystem>();
 		gun.Type = 1;
+		gun.Place = Scene.Child(mount, "Place", new Vector3(0, -0.05f, -1.4f));
 		gun.MinRotation = gun.ZedMinRotation = -45;
 		gun.MaxRotation = gun.ZedMaxRotation = 45;
 		Game.Press("USE");
@@ -527,7 +549,7 @@ public class PlayerTests
 		Input.SetButton("COMBAT_SHOT", false);
 		Game.Frames(1);
 		Assert.False(gun.Shooting);
-		Game.Press("USE");
+		Assert.Equal("", Errors(() => Game.Press("USE")));
 		Assert.False(status.Mounted || gun.Ocupied);
 		Assert.Null(p.transform.parent);
 	}
