@@ -191,6 +191,8 @@ public class WeaponTests
 		Assert.True(body.velocity.x > 0);
 		Game.Seconds(0.5f);
 		Assert.Equal(1.05f, t.transform.position.y, 2);
+		Assert.Equal(Vector3.zero, body.velocity); // the ground's friction stopped it
+		Assert.True(t.transform.position.x < 3.5f);
 	}
 
 	[Fact]

@@ -378,13 +378,17 @@ public class WorldTests
 	{
 		PlayerLoop.Reset();
 		Game.Box("Untagged", new Vector3(5, 5, 0), new Vector3(2, 2, 2), true).AddComponent<Teleport_Code>();
+		Scene.NewGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 40));
 		GameObject crate = new GameObject("Crate");
 		crate.AddComponent<BoxCollider>();
+		Rigidbody body = crate.AddComponent<Rigidbody>();
 		crate.transform.position = new Vector3(-5, 5, 1);
 		Game.Frames(1);
 		crate.transform.position = new Vector3(5, 5, 0.5f);
 		Game.Frames(1);
 		Assert.Equal(new Vector3(5, 0, 0.5f), crate.transform.position);
+		Game.Seconds(1); // half in the ground: pushed out, it rests on it
+		Assert.Equal(0.5f, crate.transform.position.y, 2);
 	}
 
 	[Fact]

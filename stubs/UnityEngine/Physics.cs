@@ -190,7 +190,13 @@ namespace UnityEngine
 				// Its own shape, also while switched off: the engine would push it back out of what it sank into meanwhile.
 				List<Collider> own = new List<Collider>(go.GetComponentsInChildren<Collider>()).FindAll(c => !c.isTrigger && c.GetComponentInParent<Rigidbody>() == rb);
 				Vector3 v = rb.velocity;
+				foreach (Collider c in own)
+					if (c.enabled)
+						foreach (Bounds w in walls) v = PushOut(rb, c, w, v);
 				rb.velocity = new Vector3(Move(rb, own, walls, 0, v.x * dt) ? 0 : v.x, Move(rb, own, walls, 1, v.y * dt) ? 0 : v.y, Move(rb, own, walls, 2, v.z * dt) ? 0 : v.z);
+				// Held up by a wall (its fall stopped there), it loses horizontal speed to the default material's friction.
+				Vector3 flat = new Vector3(rb.velocity.x, 0, rb.velocity.z);
+				if (v.y < 0 && rb.velocity.y == 0 && flat.magnitude > 0) rb.velocity = flat * (Math.Max(0, flat.magnitude - 0.6f * 9.81f * dt) / flat.magnitude);
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < live.Count; i++)
@@ -240,6 +246,24 @@ namespace UnityEngine
 			Vector3 unit = axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward;
 			body.transform.position = body.transform.position + unit * (Math.Sign(delta) * dist);
 			return stopped;
+		}
+
+		// A body's collider inside a wall (set or spawned there) is pushed out along the axis of least overlap, as the engine's
+		// solver separates them, to rest Sink deep in it; that part of its velocity is dropped.
+		static Vector3 PushOut(Rigidbody body, Collider c, Bounds w, Vector3 v)
+		{
+			Bounds b = c.bounds;
+			int axis = -1;
+			float depth = float.MaxValue;
+			for (int k = 0; k < 3; k++)
+			{
+				float up = At(w.max, k) - At(b.min, k), down = At(b.max, k) - At(w.min, k);
+				if (Math.Min(up, down) <= Touch) return v;
+				if (Math.Min(up, down) < Math.Abs(depth)) { axis = k; depth = up < down ? up : -down; }
+			}
+			Vector3 unit = axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward;
+			body.transform.position = body.transform.position + unit * (depth - Math.Sign(depth) * Sink);
+			return new Vector3(axis == 0 ? 0 : v.x, axis == 1 ? 0 : v.y, axis == 2 ? 0 : v.z);
 		}
 
 		static float At(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
