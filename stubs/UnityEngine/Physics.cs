@@ -196,7 +196,8 @@ namespace UnityEngine
 				rb.velocity = new Vector3(Move(rb, own, walls, 0, v.x * dt) ? 0 : v.x, Move(rb, own, walls, 1, v.y * dt) ? 0 : v.y, Move(rb, own, walls, 2, v.z * dt) ? 0 : v.z);
 				// Held up by a wall (its fall stopped there), it loses horizontal speed to the default material's friction.
 				Vector3 flat = new Vector3(rb.velocity.x, 0, rb.velocity.z);
-				if (v.y < 0 && rb.velocity.y == 0 && flat.magnitude > 0) rb.velocity = flat * (Math.Max(0, flat.magnitude - 0.6f * 9.81f * dt) / flat.magnitude);
+				float speed = flat.magnitude;
+				if (v.y < 0 && rb.velocity.y == 0 && speed > 0) rb.velocity = flat * (Math.Max(0, speed - 0.6f * 9.81f * dt) / speed);
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < live.Count; i++)
@@ -243,8 +244,7 @@ namespace UnityEngine
 					stopped = true;
 				}
 			}
-			Vector3 unit = axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward;
-			body.transform.position = body.transform.position + unit * (Math.Sign(delta) * dist);
+			body.transform.position = body.transform.position + Unit(axis) * (Math.Sign(delta) * dist);
 			return stopped;
 		}
 
@@ -261,12 +261,13 @@ namespace UnityEngine
 				if (Math.Min(up, down) <= Touch) return v;
 				if (Math.Min(up, down) < Math.Abs(depth)) { axis = k; depth = up < down ? up : -down; }
 			}
-			Vector3 unit = axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward;
-			body.transform.position = body.transform.position + unit * (depth - Math.Sign(depth) * Sink);
+			body.transform.position = body.transform.position + Unit(axis) * (depth - Math.Sign(depth) * Sink);
 			return new Vector3(axis == 0 ? 0 : v.x, axis == 1 ? 0 : v.y, axis == 2 ? 0 : v.z);
 		}
 
 		static float At(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
+
+		static Vector3 Unit(int axis) { return axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward; }
 
 		// The two boxes overlap by more than a touch on both axes other than this one.
 		static bool Across(Bounds a, Bounds b, int axis)
