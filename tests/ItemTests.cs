@@ -237,14 +237,14 @@ public class ItemTests
 		Game.Frames(1);
 		Assert.True(c.Open && c.C_OPEN.isPlaying);
 		Assert.Equal(new Vector3(0.296f, 0.771f, 0), c.Tampa.transform.localPosition);
-		Assert.Equal(1 + c.MaxItem + 1, Pickups()); // ItemSpawn counts from 0 to Number_Item, both included
+		Assert.Equal(1 + c.MaxItem, Pickups());
 		Game.Seconds(0.2f);
 		Game.Press("USE");
 		Game.Frames(1);
 		Assert.False(c.Open);
 		Assert.True(c.C_CLOSE.isPlaying);
 		Assert.Equal(new Vector3(0.003145218f, 0.4080495f, 0), c.Tampa.transform.localPosition);
-		Assert.Equal(1 + c.MaxItem + 1, Pickups());
+		Assert.Equal(1 + c.MaxItem, Pickups());
 	}
 
 	// A hide spot in front of the player: fixed, a movable box or a bed, of life 3.

@@ -49,14 +49,14 @@ public class Chest_Behavior : NetworkBehaviour {
 	}
 
 	public void ItemSpawn (){
-		for(int I = 0; I <= Number_Item; I++){
+		for(int I = 0; I < Number_Item; I++){
 			if(Net == false){
 				int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
 				GameObject Drop = (GameObject)Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 				Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 				Drop.GetComponent<PickUpDelay>().Tempo = 2;
-				int X = Random.Range(-1, 1);
-				int Z = Random.Range(-1, 1);
+				int X = Random.Range(-1, 2);
+				int Z = Random.Range(-1, 2);
 				Drop.GetComponent<Rigidbody>().AddForce(new Vector3(X, 0, Z) * 100);
 			}
 			else{
@@ -66,9 +66,9 @@ public class Chest_Behavior : NetworkBehaviour {
 					Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 					NetworkServer.Spawn(Drop);
 					Drop.GetComponent<PickUpDelay>().Tempo = 1;
-					int X = Random.Range(-1, 1);
-					int Y = Random.Range(-1, 1);
-					int Z = Random.Range(-1, 1);
+					int X = Random.Range(-1, 2);
+					int Y = Random.Range(-1, 2);
+					int Z = Random.Range(-1, 2);
 					Drop.GetComponent<Rigidbody>().AddForce(new Vector3(X, Y, Z) * 100);
 				}
 			}
