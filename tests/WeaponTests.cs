@@ -800,6 +800,40 @@ public class WeaponTests
 		Assert.True(pile == null);
 	}
 
+	// On a client's copy of a networked object (its NetworkIdentity a client's) the server alone makes, spawns and destroys.
+	[Theory]
+	[InlineData("explosive")]
+	[InlineData("gasoline")]
+	[InlineData("throwable")]
+	public void W7_W12_W13_Explosive_gasoline_and_throwable_spawn_nothing_on_a_clients_copy(string kind)
+	{
+		PlayerLoop.Reset();
+		GameObject t = Thing(kind, Vector3.zero);
+		t.AddComponent<NetworkIdentity>().isClient = true;
+		GameObject made = Scene.Prefab("Made");
+		if (kind == "explosive")
+		{
+			Explosive_Item bomb = t.AddComponent<Explosive_Item>();
+			bomb.Explosao_Hitbox = made;
+			bomb.NET = bomb.Active = true;
+		}
+		else if (kind == "gasoline")
+		{
+			LayGasoline can = t.AddComponent<LayGasoline>();
+			can.Gasoline = made;
+			can.Quantidade = 3;
+		}
+		else
+		{
+			Throwable_Item_Respawn pile = t.AddComponent<Throwable_Item_Respawn>();
+			pile.Explosao_Hitbox = made;
+			pile.Active = true;
+		}
+		Game.Seconds(0.5f);
+		Assert.Null(GameObject.Find("Made(Clone)"));
+		Assert.False(t == null);
+	}
+
 	[Fact]
 	public void W13_Shell_plays_its_sound_on_hitting_the_floor()
 	{

@@ -21,6 +21,7 @@ namespace UnityEngine.Networking
 	public class NetworkIdentity : Behaviour
 	{
 		public bool isServer;
+		public bool isClient;
 		public bool isLocalPlayer;
 	}
 
@@ -29,6 +30,7 @@ namespace UnityEngine.Networking
 		[NonSerialized] uint dirtyBits;
 
 		public bool isServer { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id != null && id.isServer; } }
+		public bool isClient { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id != null && id.isClient; } }
 		public bool isLocalPlayer { get { NetworkIdentity id = GetComponent<NetworkIdentity>(); return id != null && id.isLocalPlayer; } }
 		protected uint syncVarDirtyBits { get { return dirtyBits; } }
 

@@ -28,7 +28,7 @@ public class Explosive_Item : NetworkBehaviour {
 				Particula.SetActive (false);
 			}
 		}
-        if (Timer_Explosion > Delay)
+        if (Timer_Explosion > Delay && (NET == false || isServer))
         {
             Timer_Explosion = 0;
             Active = false;

@@ -23,7 +23,7 @@ public class LayGasoline : NetworkBehaviour {
         }
         if (Quantidade > 0)
         {
-            if (Timer > 0.01f)
+            if (Timer > 0.01f && (isServer || !isClient))
             {
                 GameObject Current_Gasoline = Instantiate(Gasoline, gameObject.transform.position, Gasoline.transform.rotation);
                 NetworkServer.Spawn(Current_Gasoline);

@@ -87,7 +87,7 @@ public class Water_Behavior : NetworkBehaviour {
 		//Special Water ball traps
 		if(Baloon){
 			if(Col.gameObject.CompareTag("Player") || Col.gameObject.CompareTag("CHAO")){
-				if(DestroyBool == false){
+				if(DestroyBool == false && (isServer || !isClient)){
 					GameObject Agu = Instantiate(Water_Special_Colider ,  transform.position , transform.rotation) ;
 					if(isServer){
 					NetworkServer.Spawn(Agu);	

@@ -13,7 +13,7 @@ public class Throwable_Item_Respawn : NetworkBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (Active) {
+        if (Active && (isServer || !isClient)) {
             if (Boom == false) {
                 if (Explosao_Hitbox != null) {
                     GameObject NewEx = Instantiate(Explosao_Hitbox, transform.position + Vector3.up * 1f, transform.rotation);
