@@ -480,6 +480,23 @@ public class WeaponTests
 		Assert.True(held.Luz.enabled && held.Fumaca.isPlaying);
 	}
 
+	[Fact]
+	public void W8_Extinguisher_without_its_smoke_sprays_and_runs_dry()
+	{
+		PlayerLoop.Reset();
+		GameObject prefab = Extinguisher();
+		prefab.GetComponent<Extintor_Behavior>().Fumaca = null;
+		Extintor_Behavior e = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<Extintor_Behavior>();
+		Game.Frames(1);
+		e.Shooting = true;
+		Game.Frames(1);
+		Assert.True(e.Ammo < 100 && e.FumacaGrossa.isPlaying && e.Shot_Sound.isPlaying && e.Col.enabled);
+		e.Ammo = 0;
+		e.Shooting = true;
+		Game.Frames(1);
+		Assert.True(e.NoAmmo_Sound.isPlaying && !e.Shot_Sound.isPlaying && !e.Col.enabled);
+	}
+
 	[Theory]
 	[InlineData("LIGHT_PLUG")]
 	[InlineData("HIDE")]

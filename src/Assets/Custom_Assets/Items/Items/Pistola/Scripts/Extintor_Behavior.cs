@@ -68,14 +68,18 @@ public class Extintor_Behavior : NetworkBehaviour {
 				Fumaca_Online ();	
 				
 			}
-			if(Fumaca.isPlaying == false){
-				Fumaca.Play();
-				FumacaGrossa.Play();
-				if(Luz != null){
-					Luz.enabled = true;
+			if(Fumaca != null){
+				if(Fumaca.isPlaying == false){
+					Fumaca.Play();
+					if(Luz != null){
+						Luz.enabled = true;
+					}
 				}
+				Fumaca.loop = true;
 			}
-			Fumaca.loop = true;
+			if(FumacaGrossa.isPlaying == false){
+				FumacaGrossa.Play();
+			}
 			FumacaGrossa.loop = true;
 			Col.enabled = true;
 			Trig.enabled = true;
@@ -86,7 +90,9 @@ public class Extintor_Behavior : NetworkBehaviour {
 			}
 		}
 		else{
-			Fumaca.loop = false;
+			if(Fumaca != null){
+				Fumaca.loop = false;
+			}
 			FumacaGrossa.loop = false;
 			Col.enabled = false;
 			Trig.enabled = false;
