@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
@@ -637,6 +638,25 @@ public class WeaponTests
 		m.Shooting = true;
 		Game.Seconds(7);
 		Assert.True(m.Delay && m.Smoke.isPlaying);
+	}
+
+	[Fact]
+	public void W10_Mounted_gun_with_a_seat_lets_go_of_a_player_no_longer_mounted()
+	{
+		PlayerLoop.Reset();
+		MountedGun m = new GameObject("Metralhadora").AddComponent<MountedGun>();
+		m.Gun = Scene.Child(m.gameObject, "Cano", Vector3.zero);
+		m.Smoke = m.gameObject.AddComponent<ParticleSystem>();
+		m.Place = Scene.Child(m.gameObject, "Place", new Vector3(0, 0, -1));
+		m.Person = Game.Alone();
+		m.Ocupied = true;
+		TextWriter stderr = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		try { Game.Frames(2); } finally { Console.SetError(stderr); }
+		Assert.Equal("", errors.ToString());
+		Assert.False(m.Ocupied);
+		Assert.Null(m.Person);
 	}
 
 	[Fact]

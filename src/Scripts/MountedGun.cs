@@ -40,7 +40,7 @@ public class MountedGun : NetworkBehaviour
                         Person = null;
                     }
                 }
-                if (Place != null)
+                if (Place != null && Person != null)
                 {
                     Person.transform.position = Place.transform.position;
                     Person.transform.rotation = Place.transform.rotation;
