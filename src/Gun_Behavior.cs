@@ -105,7 +105,7 @@ public class Gun_Behavior : NetworkBehaviour {
             Muzzle_Timer = 0;
             Shooting = false;
             Capsule_On = false;
-            Muzzle_Light.enabled = false;
+            if (Muzzle_Light != null) Muzzle_Light.enabled = false;
             if(ChargeWeapons) { 
                 ChargeTrail.enabled = false;
                 ChargeTempo = 0;
@@ -114,7 +114,7 @@ public class Gun_Behavior : NetworkBehaviour {
 
         if (Muzzle_Particle != null){
             if(!Muzzle_Particle.isPlaying){
-                Muzzle_Light.enabled = false;
+                if (Muzzle_Light != null) Muzzle_Light.enabled = false;
                 Muzzle_Particle.Stop();
             }
         }
@@ -145,7 +145,7 @@ public class Gun_Behavior : NetworkBehaviour {
                 Laser_Linha.SetPosition(1, Ray_Hit.point);                
             } else {
                 Laser_Linha.SetPosition(0, Bullet_Start_Place.transform.position);
-                Laser_Linha.SetPosition(1, Ray_Hit.point);
+                Laser_Linha.SetPosition(1, Bullet_Start_Place.transform.position + (Bullet_Start_Place.transform.forward + RNG) * 100);
             }
         }
         
@@ -156,7 +156,7 @@ public class Gun_Behavior : NetworkBehaviour {
 
             } else {
                     ChargeTrail.SetPosition(0, Bullet_Start_Place.transform.position);
-                    ChargeTrail.SetPosition(1, Ray_Hit.point); 
+                    ChargeTrail.SetPosition(1, Bullet_Start_Place.transform.position + (Bullet_Start_Place.transform.forward + RNG) * 100); 
             }
         }
     }

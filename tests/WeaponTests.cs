@@ -261,7 +261,7 @@ public class WeaponTests
 			RPG_PROJETIL r = p.AddComponent<RPG_PROJETIL>();
 			r.Explosao = blast;
 			r.Boom = p.AddComponent<AudioSource>();
-			r.Boom.maxDistance = 1;
+			r.Boom.clip = new AudioClip { length = 1 };
 		}
 		else
 		{

@@ -8,9 +8,14 @@ namespace UnityEngine
 	{
 		public bool isPlaying;
 		public float volume = 1;
-		public float maxDistance = 500;
+		public AudioClip clip;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
+	}
+
+	public class AudioClip : Object
+	{
+		public float length;
 	}
 
 	// Plays until Stop(); with loop off it also ends startLifetime seconds of frame time after it played or its loop was turned off.

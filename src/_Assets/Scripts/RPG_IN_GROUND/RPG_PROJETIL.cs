@@ -19,7 +19,7 @@ public class RPG_PROJETIL : MonoBehaviour {
                 Boom.Play();
             }
             GameObject GameObject = Instantiate(Explosao, transform.position, transform.rotation);
-            Destroy(gameObject, Boom.maxDistance);
+            Destroy(gameObject, Boom.clip.length);
             Explosido = true;
         }
     }

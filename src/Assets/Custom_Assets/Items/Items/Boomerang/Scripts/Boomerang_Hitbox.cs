@@ -30,7 +30,7 @@ public class Boomerang_Hitbox : NetworkBehaviour {
 
 	void OnTriggerEnter (Collider Col)
 	{
-		if(Col != Self){	
+		if(Col.gameObject != Self){	
 			for(int I = 0; I < Tags.Length; I++ ){
 				if(Col.CompareTag(Tags[I])){
 					if(Stay == false){
