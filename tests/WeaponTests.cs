@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Networking;
 using Xunit;
@@ -260,7 +261,7 @@ public class WeaponTests
 			RPG_PROJETIL r = p.AddComponent<RPG_PROJETIL>();
 			r.Explosao = blast;
 			r.Boom = p.AddComponent<AudioSource>();
-			r.Boom.maxDistance = 1;
+			r.Boom.clip = new AudioClip { length = 1 };
 		}
 		else
 		{
@@ -480,6 +481,23 @@ public class WeaponTests
 		Assert.True(held.Luz.enabled && held.Fumaca.isPlaying);
 	}
 
+	[Fact]
+	public void W8_Extinguisher_without_its_smoke_sprays_and_runs_dry()
+	{
+		PlayerLoop.Reset();
+		GameObject prefab = Extinguisher();
+		prefab.GetComponent<Extintor_Behavior>().Fumaca = null;
+		Extintor_Behavior e = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<Extintor_Behavior>();
+		Game.Frames(1);
+		e.Shooting = true;
+		Game.Frames(1);
+		Assert.True(e.Ammo < 100 && e.FumacaGrossa.isPlaying && e.Shot_Sound.isPlaying && e.Col.enabled);
+		e.Ammo = 0;
+		e.Shooting = true;
+		Game.Frames(1);
+		Assert.True(e.NoAmmo_Sound.isPlaying && !e.Shot_Sound.isPlaying && !e.Col.enabled);
+	}
+
 	[Theory]
 	[InlineData("LIGHT_PLUG")]
 	[InlineData("HIDE")]
@@ -620,6 +638,25 @@ public class WeaponTests
 		m.Shooting = true;
 		Game.Seconds(7);
 		Assert.True(m.Delay && m.Smoke.isPlaying);
+	}
+
+	[Fact]
+	public void W10_Mounted_gun_with_a_seat_lets_go_of_a_player_no_longer_mounted()
+	{
+		PlayerLoop.Reset();
+		MountedGun m = new GameObject("Metralhadora").AddComponent<MountedGun>();
+		m.Gun = Scene.Child(m.gameObject, "Cano", Vector3.zero);
+		m.Smoke = m.gameObject.AddComponent<ParticleSystem>();
+		m.Place = Scene.Child(m.gameObject, "Place", new Vector3(0, 0, -1));
+		m.Person = Game.Alone();
+		m.Ocupied = true;
+		TextWriter stderr = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		try { Game.Frames(2); } finally { Console.SetError(stderr); }
+		Assert.Equal("", errors.ToString());
+		Assert.False(m.Ocupied);
+		Assert.Null(m.Person);
 	}
 
 	[Fact]
@@ -798,6 +835,40 @@ public class WeaponTests
 		Game.Frames(1);
 		Assert.Equal(1.95f, GameObject.Find("Granada(Clone)").transform.position.y, 3);
 		Assert.True(pile == null);
+	}
+
+	// On a client's copy of a networked object (its NetworkIdentity a client's) the server alone makes, spawns and destroys.
+	[Theory]
+	[InlineData("explosive")]
+	[InlineData("gasoline")]
+	[InlineData("throwable")]
+	public void W7_W12_W13_Explosive_gasoline_and_throwable_spawn_nothing_on_a_clients_copy(string kind)
+	{
+		PlayerLoop.Reset();
+		GameObject t = Thing(kind, Vector3.zero);
+		t.AddComponent<NetworkIdentity>().isClient = true;
+		GameObject made = Scene.Prefab("Made");
+		if (kind == "explosive")
+		{
+			Explosive_Item bomb = t.AddComponent<Explosive_Item>();
+			bomb.Explosao_Hitbox = made;
+			bomb.NET = bomb.Active = true;
+		}
+		else if (kind == "gasoline")
+		{
+			LayGasoline can = t.AddComponent<LayGasoline>();
+			can.Gasoline = made;
+			can.Quantidade = 3;
+		}
+		else
+		{
+			Throwable_Item_Respawn pile = t.AddComponent<Throwable_Item_Respawn>();
+			pile.Explosao_Hitbox = made;
+			pile.Active = true;
+		}
+		Game.Seconds(0.5f);
+		Assert.Null(GameObject.Find("Made(Clone)"));
+		Assert.False(t == null);
 	}
 
 	[Fact]
