@@ -40,6 +40,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 
 	public 			int DEADLIST;
 	public			bool GameOvering;
+	private			IEnumerator GameOverDelay;
 	private			int Revive;
 
 	[SyncVar]		public float CandyTimer;
@@ -213,14 +214,14 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 				if (DEADLIST >= Players.Length - 1) {
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
 				}else if(DEADLIST == Players.Length - 2){
 					Rpc_SetArrowTrue ();
 				}else {
 					GameOvering = false;
-					StopCoroutine (GAMEOVER_DELAY(1));
+					if (GameOverDelay != null) StopCoroutine (GameOverDelay);
 				}
 			}
 			break;
@@ -235,9 +236,10 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 						Revive--;
 					}else{
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
+					break; // the assassin is out: the round ends whatever the others' count
 					}
 				}
 				for (int i = 0; i < Players.Length; i++) {
@@ -249,22 +251,24 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 				if (DEADLIST == 1) {
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
 				}else if(DEADLIST == 2){
 					Rpc_SetArrowTrue ();
 				}else {
 					GameOvering = false;
-					StopCoroutine (GAMEOVER_DELAY(1));
+					if (GameOverDelay != null) StopCoroutine (GameOverDelay);
 				}
 			}
 			break;
 		case 3://CANDYHUNT
 			if(Playing == true){
 				if (CandyTimer <= -1) {
-					StartCoroutine (GAMEOVER_DELAY (1));
-					GameOvering = true;
+					if (GameOvering == false) {
+						StartCoroutine (GAMEOVER_DELAY (1));
+						GameOvering = true;
+					}
 					for (int i = 0; i < Players.Length; i++) {
 						if (Players [i].GetComponent<Player_Status> ().CandyScore > WeinerScore) {
 							WeinerScore = Players [i].GetComponent<Player_Status> ().CandyScore;

@@ -195,7 +195,7 @@ public class OnlineTests
 	{
 		PlayerLoop.Reset();
 		Cam();
-		GameObject b = Online("B", 3, false), a = Online("A", -3, true);
+		GameObject b = Online("B", 3, false), a = Online("A", -3, true); // the top scorer last, as in O1's round
 		ONLINE_LOBBY lobby = Lobby();
 		Game.Frames(1);
 		lobby.GameType = 2;
@@ -248,6 +248,37 @@ public class OnlineTests
 		GameObject[] crowns = GameObject.FindGameObjectsWithTag("COROA");
 		Assert.Single(crowns);
 		Assert.Same(a.transform, crowns[0].transform.parent);
+		HostWalksOff(a);
+	}
+
+	// The round is over; the host walks off, and a game over that ran once leaves it there.
+	static void HostWalksOff(GameObject host)
+	{
+		host.transform.position = new Vector3(5, 0.95f, 5);
+		Game.Frames(3);
+		Assert.Equal(5, host.transform.position.x, 1);
+	}
+
+	[Fact]
+	public void O1_Assassin_out_of_revives_ends_the_round_once_while_the_others_live()
+	{
+		PlayerLoop.Reset();
+		Cam();
+		GameObject b = Online("B", 3, false), c = Online("C", 6, false), a = Online("A", -3, true);
+		ONLINE_LOBBY lobby = Lobby();
+		Game.Frames(1);
+		lobby.GameType = 2;
+		StartRound(lobby, a);
+		for (int i = 0; i < 4; i++) // three revives, then out
+		{
+			lobby.AssassinGM.GetComponent<Player_Status>().Hit_Point = 0;
+			Game.Seconds(0.5f);
+		}
+		Game.Seconds(4.4f);
+		Assert.True(lobby.Playing);
+		Game.Seconds(0.3f);
+		Assert.False(lobby.Playing);
+		HostWalksOff(a);
 	}
 
 	// The lobby's revive zone at x = 20, and the host holding a pistol as a pickup leaves it in its hand.
