@@ -110,6 +110,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 			}
 		}
+		Players = System.Array.FindAll (Players, P => P != null); // one who left during the round drops out of it
 
 
 		if (Players.Length > 1) {
@@ -167,19 +168,19 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 	}
 
 	[ClientRpc]
-	void Rpc_SetParent(string name){
+	void Rpc_SetParent(GameObject Winner, string name){
 		
 		for (int i = 0; i < Players.Length; i++) {
-			if (Players [i].GetComponent<Online_Player> () != null) {
+			if (Players [i] == Winner && Players [i].GetComponent<Online_Player> () != null) {
 				Players [i].GetComponent<Online_Player> ().Find (name);
 			}
 		}
 	}
 	[Command]
-	void Cmd_SetParent(string name){
+	void Cmd_SetParent(GameObject Winner, string name){
 		
 		for (int i = 0; i < Players.Length; i++) {
-			if (Players [i].GetComponent<Online_Player> () != null) {
+			if (Players [i] == Winner && Players [i].GetComponent<Online_Player> () != null) {
 				Players [i].GetComponent<Online_Player> ().Find (name);
 			}
 		}
@@ -229,8 +230,8 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 			if(Playing == true){
 				DEADLIST = Players.Length;
 				Debug.Log (DEADLIST);
-				if (AssassinGM.gameObject.GetComponent<Player_Status> ().Dead == true || AssassinGM.gameObject.GetComponent<Player_Status> ().Hit_Point == 0) {
-					if (Revive > 0) {
+				if (AssassinGM == null || AssassinGM.gameObject.GetComponent<Player_Status> ().Dead == true || AssassinGM.gameObject.GetComponent<Player_Status> ().Hit_Point == 0) {
+					if (Revive > 0 && AssassinGM != null) {
 						Rpc_SetPlayerPlace (AssassinGM);
 						Cmd_RESETLIFE (AssassinGM);
 						Revive--;
@@ -396,8 +397,8 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 							GameObject B = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation) as GameObject;
 							B.transform.parent = Players [i].transform;
 							NetworkServer.Spawn (B);
-							Rpc_SetParent (B.name);
-							Cmd_SetParent (B.name);
+							Rpc_SetParent (Players [i], B.name);
+							Cmd_SetParent (Players [i], B.name);
 						}
 					}
 
@@ -418,8 +419,8 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				GameObject A = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation) as GameObject;
 				A.transform.parent = Weiner.transform;
 				NetworkServer.Spawn (A);
-				Rpc_SetParent (A.name);
-				Cmd_SetParent (A.name);
+				Rpc_SetParent (Weiner, A.name);
+				Cmd_SetParent (Weiner, A.name);
 			}
 		}
 

@@ -73,7 +73,6 @@ public class OnlineTests
 		PlayerLoop.Reset();
 		GameObject cam = Cam();
 		cam.GetComponent<Inventory_Icons>().ITEM_PICKUP = new GameObject[] { Scene.PistolPickupPrefab() };
-		// The winner comes last: Rpc_SetParent hands the crown to every player in turn, the last one keeps it.
 		GameObject loser = Online("B", 3, false), winner = Online("A", -3, true);
 		ONLINE_LOBBY lobby = Lobby();
 		GameObject old = Object.Instantiate(cam.GetComponent<Inventory_Icons>().ITEM_PICKUP[0], new Vector3(-10, 0.15f, -10), Quaternion.identity);
@@ -195,7 +194,7 @@ public class OnlineTests
 	{
 		PlayerLoop.Reset();
 		Cam();
-		GameObject b = Online("B", 3, false), a = Online("A", -3, true); // the top scorer last, as in O1's round
+		GameObject b = Online("B", 3, false), a = Online("A", -3, true);
 		ONLINE_LOBBY lobby = Lobby();
 		Game.Frames(1);
 		lobby.GameType = 2;
@@ -224,7 +223,7 @@ public class OnlineTests
 		GameObject[] pickups = new GameObject[83];
 		for (int i = 0; i < pickups.Length; i++) pickups[i] = candy;
 		cam.GetComponent<Inventory_Icons>().ITEM_PICKUP = pickups;
-		GameObject b = Online("B", 3, false), a = Online("A", -3, true); // the top scorer last, as in O1's round
+		GameObject b = Online("B", 3, false), a = Online("A", -3, true);
 		ONLINE_LOBBY lobby = Lobby();
 		Game.Frames(1);
 		lobby.GameType = 3;
@@ -279,6 +278,24 @@ public class OnlineTests
 		Game.Seconds(0.3f);
 		Assert.False(lobby.Playing);
 		HostWalksOff(a);
+	}
+
+	[Fact]
+	public void O1_A_player_who_leaves_mid_round_drops_out_and_the_one_left_standing_is_crowned()
+	{
+		PlayerLoop.Reset();
+		Cam();
+		GameObject a = Online("A", -3, true), b = Online("B", 3, false), c = Online("C", 6, false);
+		ONLINE_LOBBY lobby = Lobby();
+		StartRound(lobby, a);
+		NetworkServer.Destroy(c);
+		Game.Frames(2);
+		b.GetComponent<Player_Status>().Hit_Point = 0;
+		Game.Seconds(5.2f);
+		Assert.False(lobby.Playing);
+		GameObject[] crowns = GameObject.FindGameObjectsWithTag("COROA");
+		Assert.Single(crowns);
+		Assert.Same(a.transform, crowns[0].transform.parent);
 	}
 
 	// The lobby's revive zone at x = 20, and the host holding a pistol as a pickup leaves it in its hand.
