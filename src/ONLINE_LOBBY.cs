@@ -479,12 +479,17 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 
 		Starting_Game = false;
 		DEADLIST = 0;
+		Rpc_FreeMouse ();
+
+
+	}
+
+	[ClientRpc]
+	void Rpc_FreeMouse(){
 		Camera.main.GetComponent<Camera_Behaviour> ().MouseLock = false;
 		if (Camera.main.GetComponent<Camera_Behaviour> ().NETWORKBEHAVIOR != null) {
 			Camera.main.GetComponent<Camera_Behaviour> ().NETWORKBEHAVIOR.GetComponent<ONLINE_HUD_NETOWORKBEHAVIOR> ().SET = true;
 		}
-
-
 	}
 
 	void MasterReset(){
