@@ -40,28 +40,25 @@ public class Scene
 		return s;
 	}
 
-	// A new prefab: an active object under the inactive root "Prefabs" (no messages, not found), copied active by Instantiate.
+	// A new prefab: an active object under the inactive child of the root "Prefabs" (no messages, not found), copied active by Instantiate.
 	public static GameObject Prefab(string name)
 	{
 		if (prefabs == null || !InScene(prefabs))
 		{
 			prefabs = new GameObject("Prefabs");
-			prefabs.SetActive(false);
+			Child(prefabs, "Inactive", Vector3.zero).SetActive(false);
 		}
 		GameObject p = new GameObject(name);
-		p.transform.parent = prefabs.transform;
+		p.transform.parent = prefabs.transform.GetChild(0);
 		return p;
 	}
 
-	static GameObject prefabs;
+	static GameObject prefabs; // active and empty, so that it is found without waking the prefabs below it
 
 	// After PlayerLoop.Reset the old root is gone from the scene.
 	static bool InScene(GameObject root)
 	{
-		root.SetActive(true);
-		bool found = GameObject.Find(root.name) == root;
-		root.SetActive(false);
-		return found;
+		return GameObject.Find(root.name) == root;
 	}
 
 	// A child at a local position.
