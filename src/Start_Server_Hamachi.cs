@@ -37,7 +37,11 @@ public class Start_Server_Hamachi : MonoBehaviour {
 	//Apenas se o servidor mudar a porta padrão.
 	public void SetPort()
 	{
-		int P = System.Convert.ToInt32 (PORT.text);
+		int P;
+		if (!int.TryParse (PORT.text, out P)) {
+			Debug.LogError ("PORT: " + PORT.text + " IS NOT A NUMBER");
+			return;
+		}
 		//Esta é a porta para conexões.
 		this.GetComponent<NetworkManager>().networkPort = P;
 		Debug.LogError ("PORT: " + P);

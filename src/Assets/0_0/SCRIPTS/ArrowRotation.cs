@@ -41,7 +41,7 @@ public class ArrowRotation : NetworkBehaviour
 			Arrow.transform.localEulerAngles = new Vector3(0, 0.035f, 0.1f);
 		}
 
-		if (!ENABLE)
+		if (!ENABLE || Target == null)
 		{
 			Arrow.gameObject.SetActive(false);
 		}
@@ -64,6 +64,7 @@ public class ArrowRotation : NetworkBehaviour
 	{
 
 		GameObject[] Players = GameObject.FindGameObjectsWithTag("Player");
+		Target = null;
 		for (int Actual = 0; Actual < Players.Length; Actual++)
 		{
 			if (Players[Actual] != null)
