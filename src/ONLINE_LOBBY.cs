@@ -40,6 +40,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 
 	public 			int DEADLIST;
 	public			bool GameOvering;
+	private			IEnumerator GameOverDelay;
 	private			int Revive;
 
 	[SyncVar]		public float CandyTimer;
@@ -109,6 +110,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 			}
 		}
+		Players = System.Array.FindAll (Players, P => P != null); // one who left during the round drops out of it
 
 
 		if (Players.Length > 1) {
@@ -166,19 +168,19 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 	}
 
 	[ClientRpc]
-	void Rpc_SetParent(string name){
+	void Rpc_SetParent(GameObject Winner, string name){
 		
 		for (int i = 0; i < Players.Length; i++) {
-			if (Players [i].GetComponent<Online_Player> () != null) {
+			if (Players [i] == Winner && Players [i].GetComponent<Online_Player> () != null) {
 				Players [i].GetComponent<Online_Player> ().Find (name);
 			}
 		}
 	}
 	[Command]
-	void Cmd_SetParent(string name){
+	void Cmd_SetParent(GameObject Winner, string name){
 		
 		for (int i = 0; i < Players.Length; i++) {
-			if (Players [i].GetComponent<Online_Player> () != null) {
+			if (Players [i] == Winner && Players [i].GetComponent<Online_Player> () != null) {
 				Players [i].GetComponent<Online_Player> ().Find (name);
 			}
 		}
@@ -213,14 +215,14 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 				if (DEADLIST >= Players.Length - 1) {
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
 				}else if(DEADLIST == Players.Length - 2){
 					Rpc_SetArrowTrue ();
 				}else {
 					GameOvering = false;
-					StopCoroutine (GAMEOVER_DELAY(1));
+					if (GameOverDelay != null) StopCoroutine (GameOverDelay);
 				}
 			}
 			break;
@@ -228,16 +230,17 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 			if(Playing == true){
 				DEADLIST = Players.Length;
 				Debug.Log (DEADLIST);
-				if (AssassinGM.gameObject.GetComponent<Player_Status> ().Dead == true || AssassinGM.gameObject.GetComponent<Player_Status> ().Hit_Point == 0) {
-					if (Revive > 0) {
+				if (AssassinGM == null || AssassinGM.gameObject.GetComponent<Player_Status> ().Dead == true || AssassinGM.gameObject.GetComponent<Player_Status> ().Hit_Point == 0) {
+					if (Revive > 0 && AssassinGM != null) {
 						Rpc_SetPlayerPlace (AssassinGM);
 						Cmd_RESETLIFE (AssassinGM);
 						Revive--;
 					}else{
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
+					break; // the assassin is out: the round ends whatever the others' count
 					}
 				}
 				for (int i = 0; i < Players.Length; i++) {
@@ -249,22 +252,24 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 				if (DEADLIST == 1) {
 					if (GameOvering == false) {
-						StartCoroutine (GAMEOVER_DELAY (5));
+						StartCoroutine (GameOverDelay = GAMEOVER_DELAY (5));
 						GameOvering = true;
 					}
 				}else if(DEADLIST == 2){
 					Rpc_SetArrowTrue ();
 				}else {
 					GameOvering = false;
-					StopCoroutine (GAMEOVER_DELAY(1));
+					if (GameOverDelay != null) StopCoroutine (GameOverDelay);
 				}
 			}
 			break;
 		case 3://CANDYHUNT
 			if(Playing == true){
 				if (CandyTimer <= -1) {
-					StartCoroutine (GAMEOVER_DELAY (1));
-					GameOvering = true;
+					if (GameOvering == false) {
+						StartCoroutine (GAMEOVER_DELAY (1));
+						GameOvering = true;
+					}
 					for (int i = 0; i < Players.Length; i++) {
 						if (Players [i].GetComponent<Player_Status> ().CandyScore > WeinerScore) {
 							WeinerScore = Players [i].GetComponent<Player_Status> ().CandyScore;
@@ -392,8 +397,8 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 							GameObject B = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation) as GameObject;
 							B.transform.parent = Players [i].transform;
 							NetworkServer.Spawn (B);
-							Rpc_SetParent (B.name);
-							Cmd_SetParent (B.name);
+							Rpc_SetParent (Players [i], B.name);
+							Cmd_SetParent (Players [i], B.name);
 						}
 					}
 
@@ -414,8 +419,8 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				GameObject A = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation) as GameObject;
 				A.transform.parent = Weiner.transform;
 				NetworkServer.Spawn (A);
-				Rpc_SetParent (A.name);
-				Cmd_SetParent (A.name);
+				Rpc_SetParent (Weiner, A.name);
+				Cmd_SetParent (Weiner, A.name);
 			}
 		}
 
@@ -474,12 +479,17 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 
 		Starting_Game = false;
 		DEADLIST = 0;
+		Rpc_FreeMouse ();
+
+
+	}
+
+	[ClientRpc]
+	void Rpc_FreeMouse(){
 		Camera.main.GetComponent<Camera_Behaviour> ().MouseLock = false;
 		if (Camera.main.GetComponent<Camera_Behaviour> ().NETWORKBEHAVIOR != null) {
 			Camera.main.GetComponent<Camera_Behaviour> ().NETWORKBEHAVIOR.GetComponent<ONLINE_HUD_NETOWORKBEHAVIOR> ().SET = true;
 		}
-
-
 	}
 
 	void MasterReset(){

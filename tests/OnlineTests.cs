@@ -73,7 +73,6 @@ public class OnlineTests
 		PlayerLoop.Reset();
 		GameObject cam = Cam();
 		cam.GetComponent<Inventory_Icons>().ITEM_PICKUP = new GameObject[] { Scene.PistolPickupPrefab() };
-		// The winner comes last: Rpc_SetParent hands the crown to every player in turn, the last one keeps it.
 		GameObject loser = Online("B", 3, false), winner = Online("A", -3, true);
 		ONLINE_LOBBY lobby = Lobby();
 		GameObject old = Object.Instantiate(cam.GetComponent<Inventory_Icons>().ITEM_PICKUP[0], new Vector3(-10, 0.15f, -10), Quaternion.identity);
@@ -224,7 +223,7 @@ public class OnlineTests
 		GameObject[] pickups = new GameObject[83];
 		for (int i = 0; i < pickups.Length; i++) pickups[i] = candy;
 		cam.GetComponent<Inventory_Icons>().ITEM_PICKUP = pickups;
-		GameObject b = Online("B", 3, false), a = Online("A", -3, true); // the top scorer last, as in O1's round
+		GameObject b = Online("B", 3, false), a = Online("A", -3, true);
 		ONLINE_LOBBY lobby = Lobby();
 		Game.Frames(1);
 		lobby.GameType = 3;
@@ -244,6 +243,55 @@ public class OnlineTests
 		Game.Seconds(1.9f);
 		Assert.True(lobby.Playing);
 		Game.Seconds(1.2f);
+		Assert.False(lobby.Playing);
+		GameObject[] crowns = GameObject.FindGameObjectsWithTag("COROA");
+		Assert.Single(crowns);
+		Assert.Same(a.transform, crowns[0].transform.parent);
+		HostWalksOff(a);
+	}
+
+	// The round is over; the host walks off, and a game over that ran once leaves it there.
+	static void HostWalksOff(GameObject host)
+	{
+		host.transform.position = new Vector3(5, 0.95f, 5);
+		Game.Frames(3);
+		Assert.Equal(5, host.transform.position.x, 1);
+	}
+
+	[Fact]
+	public void O1_Assassin_out_of_revives_ends_the_round_once_while_the_others_live()
+	{
+		PlayerLoop.Reset();
+		Cam();
+		GameObject b = Online("B", 3, false), c = Online("C", 6, false), a = Online("A", -3, true);
+		ONLINE_LOBBY lobby = Lobby();
+		Game.Frames(1);
+		lobby.GameType = 2;
+		StartRound(lobby, a);
+		for (int i = 0; i < 4; i++) // three revives, then out
+		{
+			lobby.AssassinGM.GetComponent<Player_Status>().Hit_Point = 0;
+			Game.Seconds(0.5f);
+		}
+		Game.Seconds(4.4f);
+		Assert.True(lobby.Playing);
+		Game.Seconds(0.3f);
+		Assert.False(lobby.Playing);
+		HostWalksOff(a);
+	}
+
+	[Fact]
+	public void O1_A_player_who_leaves_mid_round_drops_out_and_the_one_left_standing_is_crowned()
+	{
+		PlayerLoop.Reset();
+		Cam();
+		GameObject a = Online("A", -3, true), b = Online("B", 3, false), c = Online("C", 6, false);
+		ONLINE_LOBBY lobby = Lobby();
+		StartRound(lobby, a);
+		NetworkServer.Destroy(c);
+		Game.Frames(2);
+		b.GetComponent<Player_Status>().Hit_Point = 0;
+		Game.Seconds(5.2f);
 		Assert.False(lobby.Playing);
 		GameObject[] crowns = GameObject.FindGameObjectsWithTag("COROA");
 		Assert.Single(crowns);
