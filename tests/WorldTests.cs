@@ -121,6 +121,27 @@ public class WorldTests
 		Assert.Equal(life, status.Hit_Point);
 	}
 
+	[Fact]
+	public void O6_Electric_zone_spares_its_wet_owner_and_keeps_hurting_a_wet_player_left_in_it()
+	{
+		PlayerLoop.Reset();
+		GameObject p = Game.Alone(), owner = Scene.NewPlayer("Owner", new Vector3(5, 0.95f, -1)), q = Scene.NewPlayer("Q", new Vector3(-5, 0.95f, 0));
+		Game.PinPerks(p, owner, q);
+		Player_Status status = p.GetComponent<Player_Status>(), own = owner.GetComponent<Player_Status>();
+		status.Wet = own.Wet = true;
+		AREA_STUN zone = Game.Box("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 4), true).AddComponent<AREA_STUN>();
+		zone.Eletricity = true;
+		zone.DAMAGE = 2;
+		zone.Self = owner;
+		p.transform.position = new Vector3(5, 0.95f, 1);
+		q.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		q.transform.position = new Vector3(-5, 0.95f, 0);
+		Game.Seconds(2);
+		Assert.Equal(8, own.Hit_Point);
+		Assert.Equal(4, status.Hit_Point);
+	}
+
 	// A pool of water (not shallow) at x = 5, over the ground.
 	static Water_Behavior Pool()
 	{

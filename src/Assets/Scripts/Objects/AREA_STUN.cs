@@ -7,6 +7,7 @@ public class AREA_STUN : MonoBehaviour
     public int DAMAGE;
     public bool Zone, Eletricity;
     public GameObject Self, Fire_Poison, Stun_Stars;
+    private int Dentro; // players other than Self inside: Zone stays on while any is
 
     private void Start()
     {
@@ -26,6 +27,7 @@ public class AREA_STUN : MonoBehaviour
             if (Col.gameObject != Self)
             {
                 Zone = true;
+                Dentro++;
                 if (Col.GetComponent<Player_Status>() != null)
                 {
                     if (Col.GetComponent<Player_Status>().Dead == false)
@@ -117,7 +119,7 @@ public class AREA_STUN : MonoBehaviour
     {
         if (Zone == true)
         {
-            if (Col.gameObject.tag == "Player")
+            if (Col.gameObject.tag == "Player" && Col.gameObject != Self)
             {
                 if (Col.GetComponent<Player_Status>() != null)
                 {
@@ -140,9 +142,10 @@ public class AREA_STUN : MonoBehaviour
 
     private void OnTriggerExit(Collider Col)
     {
-        if (Col.gameObject.tag == "Player")
+        if (Col.gameObject.tag == "Player" && Col.gameObject != Self)
         {
-            Zone = false;
+            Dentro--;
+            Zone = Dentro > 0;
         }
     }
 }
