@@ -86,6 +86,36 @@ public class WorldTests
 		Assert.Equal(ice, mine != null);
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void O5_Only_a_fire_poison_zone_explodes_on_a_poison_zone(bool firePoison)
+	{
+		PlayerLoop.Reset();
+		Game.Box("POISON", Vector3.zero, Vector3.one, true).AddComponent<AREA_DAMAGE>().Poison_Damage = true;
+		AREA_DAMAGE zone = Game.Box("HURT", Vector3.zero, Vector3.one, true).AddComponent<AREA_DAMAGE>();
+		zone.Fire_Poison = firePoison;
+		zone.Explosion = Scene.Prefab("Explosao");
+		zone.Explosion.tag = "BOOM";
+		Game.Frames(3);
+		Assert.Equal(firePoison, zone == null);
+		Assert.Equal(firePoison ? 1 : 0, Count("BOOM"));
+	}
+
+	[Fact]
+	public void O5_Damage_zone_keeps_hurting_a_player_still_in_it_when_another_leaves()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World(), q = Scene.NewPlayer("Q", new Vector3(-5, 0.95f, 0));
+		Game.Box("HURT", new Vector3(5, 1, 0), new Vector3(2, 2, 4), true).AddComponent<AREA_DAMAGE>();
+		p.transform.position = new Vector3(5, 0.95f, -1);
+		q.transform.position = new Vector3(5, 0.95f, 1);
+		Game.Frames(2);
+		q.transform.position = new Vector3(-5, 0.95f, 0);
+		Game.Seconds(2);
+		Assert.True(p.GetComponent<Player_Status>().Damage);
+	}
+
 	[Fact]
 	public void O6_Stun_zone_stuns_a_player_for_5_seconds()
 	{

@@ -7,6 +7,7 @@ public class AREA_DAMAGE : MonoBehaviour
     public int DAMAGE;
     public bool Zone, Fire_Damage, Poison_Damage, Boom, Fire_Poison, Ice_Damage, Pontudo, Stay;
     public GameObject Self, Fire, Ice, Poison, Explosion, Sangue;
+    private int Dentro; // players other than Self inside: Zone stays on while any is
 
     private void Start()
     {
@@ -33,6 +34,7 @@ public class AREA_DAMAGE : MonoBehaviour
             if (Col.gameObject != Self)
             {
                 Zone = true;
+                Dentro++;
                 if (Col.gameObject != Self)
                 {
                     if (Sangue != null)
@@ -196,7 +198,7 @@ public class AREA_DAMAGE : MonoBehaviour
                             }
                         }
 
-                        if (Fire_Poison == false)
+                        if (Fire_Poison == true)
                         {
                             Fire_Damage = true;
                             Poison_Damage = true;
@@ -466,7 +468,11 @@ public class AREA_DAMAGE : MonoBehaviour
     {
         if (Col.gameObject.tag == "Player")
         {
-            Zone = false;
+            if (Col.gameObject != Self)
+            {
+                Dentro--;
+                Zone = Dentro > 0;
+            }
         }
         else if (Col.gameObject.CompareTag("ITEM"))
         {
