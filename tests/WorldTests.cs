@@ -393,6 +393,19 @@ public class WorldTests
 		Button(e, 2, 0).Activate();
 		Game.Seconds(3.5f);
 		AssertOpenAt(e, 0);
+		// from the middle floor a call from below, made while the cab goes up, waits for the trip up
+		Game.Seconds(4);
+		Button(e, 2, 1).Activate();
+		Game.Seconds(7.5f);
+		Button(e, 2, 2).Activate();
+		Game.Seconds(0.5f);
+		Button(e, 2, 0).Activate();
+		Game.Frames(2);
+		Assert.True(e.Elevador.transform.localPosition.y > 4);
+		Game.Seconds(2);
+		AssertOpenAt(e, 2);
+		Game.Seconds(5.5f);
+		AssertOpenAt(e, 0);
 	}
 
 	[Fact]

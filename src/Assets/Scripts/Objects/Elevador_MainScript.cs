@@ -135,7 +135,7 @@ public class Elevador_MainScript : MonoBehaviour
         {
             if (Call[0])
             {
-                Down = true;
+                if (!Up) { Down = true; }
             }
             else if (Call[1])
             {
@@ -279,7 +279,7 @@ public class Elevador_MainScript : MonoBehaviour
             }
             else
             {
-                if (Call[a])
+                if (Call[a] && !Aberto[Agora])
                 {
                     Moving = true;
                 }
