@@ -541,6 +541,24 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void O14_Bush_restores_each_of_two_same_tagged_objects_its_own_look()
+	{
+		PlayerLoop.Reset();
+		PAREDE_BUSH bush = Game.Box("BUSH", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<PAREDE_BUSH>();
+		bush.Tags = new string[] { "ITEM" };
+		bush.Transparente = new Material();
+		MeshRenderer a = Game.Box("ITEM", new Vector3(5, 1, -0.5f), Vector3.one * 0.2f, true).AddComponent<MeshRenderer>();
+		MeshRenderer b = Game.Box("ITEM", new Vector3(5, 1, 0.5f), Vector3.one * 0.2f, true).AddComponent<MeshRenderer>();
+		Material lookA = a.material, lookB = b.material;
+		Game.Frames(1);
+		Assert.Same(bush.Transparente, a.material);
+		a.transform.position = b.transform.position = new Vector3(-5, 1, 0);
+		Game.Frames(1);
+		Assert.Same(lookA, a.material);
+		Assert.Same(lookB, b.material);
+	}
+
+	[Fact]
 	public void O14_Special_hitbox_follows_its_players_use()
 	{
 		PlayerLoop.Reset();
