@@ -605,6 +605,7 @@ public class WorldTests
 		ZedRotation zed = new GameObject("Zed").AddComponent<ZedRotation>();
 		zed.Positive = true;
 		zed.Speed = 90;
+		zed.transform.localEulerAngles = new Vector3(30, 40, 0);
 		WaterBallRotation ball = new GameObject("Bola").AddComponent<WaterBallRotation>();
 		ball.SpeedY = 2;
 		WaterSize size = new GameObject("Agua").AddComponent<WaterSize>();
@@ -633,7 +634,9 @@ public class WorldTests
 		Assert.True(fog.GetComponent<MeshRenderer>().enabled);
 		Game.Frames(57);
 		Assert.Equal(90, o.transform.eulerAngles.y, 1);
-		Assert.Equal(195, car.transform.eulerAngles.y, 1);
+		Assert.Equal(30, car.transform.eulerAngles.y, 1);
+		Assert.Equal(30, zed.transform.localEulerAngles.x, 1);
+		Assert.Equal(40, zed.transform.localEulerAngles.y, 1);
 		Assert.Equal(90, zed.transform.localEulerAngles.z, 1);
 		Assert.Equal(120, ball.transform.localEulerAngles.y, 1);
 		Assert.Equal(0.1f, fire.transform.localPosition.x, 3);

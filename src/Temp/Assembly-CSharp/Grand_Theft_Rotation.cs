@@ -16,7 +16,7 @@ public class Grand_Theft_Rotation : MonoBehaviour {
 			Y = 0 ;
 		}
 		
-		gameObject.transform.eulerAngles += new Vector3(0, Y , 0) ;
+		gameObject.transform.eulerAngles = new Vector3(0, Y , 0) ;
 		
 	}
 }

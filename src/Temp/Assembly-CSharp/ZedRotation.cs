@@ -29,7 +29,7 @@ public class ZedRotation : MonoBehaviour {
 				Zed = 360 ;
 			}
 		}
-		transform.localEulerAngles = new Vector3(transform.localRotation.x , transform.localRotation.y , Zed) ;
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x , transform.localEulerAngles.y , Zed) ;
 		
 	}
 }
