@@ -11,13 +11,13 @@ public class Wine_Spawn : NetworkBehaviour {
                 GameObject NewItem = Instantiate(Spawn, gameObject.transform.position, gameObject.transform.rotation);
                 NewItem.GetComponent<PickUpDelay>().Tempo = 1f;
                 NewItem.GetComponent<Rigidbody>().AddForce(Vector3.up * 1000f);
+                NetworkServer.Spawn(NewItem);
             }
         } else {
             for (int Item_Spawn = 0; Item_Spawn < Number; Item_Spawn++) {
                 GameObject NewItem = Instantiate(Spawn, gameObject.transform.position, gameObject.transform.rotation);
                 NewItem.GetComponent<PickUpDelay>().Tempo = 1f;
                 NewItem.GetComponent<Rigidbody>().AddForce(Vector3.up * 1000f);
-                NetworkServer.Spawn(NewItem);
             }
         }
     }
