@@ -65,7 +65,7 @@ public class HidePosition : NetworkBehaviour
 					if (HidenThing != null) 
 					{
 						HidenThing.transform.position = Position.transform.position;
-						HidenThing.transform.localRotation = Position.transform.localRotation;
+						HidenThing.transform.rotation = Position.transform.rotation;
 
 						if (HidenThing.GetComponent<OBJETIVO_PLAYERS> () != null) 
 						{
@@ -83,10 +83,10 @@ public class HidePosition : NetworkBehaviour
 					{
 						if (HidenThing.GetComponent<Player_Status> ().Hidden) {
 							HidenThing.transform.position = Position.transform.position;
-							HidenThing.transform.localRotation = Position.transform.localRotation;
+							HidenThing.transform.rotation = Position.transform.rotation;
 						} else if (HidenThing.GetComponent<Player_Status> ().Dormindo) {
 							HidenThing.transform.position = OverPosition.transform.position;
-							HidenThing.transform.localRotation = OverPosition.transform.localRotation;
+							HidenThing.transform.rotation = OverPosition.transform.rotation;
 						}
 
 						if (HidenThing.GetComponent<OBJETIVO_PLAYERS> () != null) {

@@ -45,7 +45,7 @@ public class Tree_Behavior : NetworkBehaviour
 
 	void Cut_Tree()
 	{
-		if (Folhagem.Length > 1)
+		if (Folhagem.Length > 0)
 		{
 			for (int a = 0; a < Folhagem.Length; ++a)
 			{
@@ -60,8 +60,8 @@ public class Tree_Behavior : NetworkBehaviour
 		Tronco.GetComponent<Rigidbody>().isKinematic = false;
 
 
-		int Random_Way_X = Random.Range(-1,1);
-		int Random_Way_Z = Random.Range(-1,1);
+		int Random_Way_X = Random.Range(-1,2);
+		int Random_Way_Z = Random.Range(-1,2);
 
 		Tronco.GetComponent<Rigidbody>().AddForce(new Vector3(Random_Way_X * 250,0 ,Random_Way_Z * 250));
 		Cut = false;
