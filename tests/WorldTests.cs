@@ -86,6 +86,36 @@ public class WorldTests
 		Assert.Equal(ice, mine != null);
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void O5_Only_a_fire_poison_zone_explodes_on_a_poison_zone(bool firePoison)
+	{
+		PlayerLoop.Reset();
+		Game.Box("POISON", Vector3.zero, Vector3.one, true).AddComponent<AREA_DAMAGE>().Poison_Damage = true;
+		AREA_DAMAGE zone = Game.Box("HURT", Vector3.zero, Vector3.one, true).AddComponent<AREA_DAMAGE>();
+		zone.Fire_Poison = firePoison;
+		zone.Explosion = Scene.Prefab("Explosao");
+		zone.Explosion.tag = "BOOM";
+		Game.Frames(3);
+		Assert.Equal(firePoison, zone == null);
+		Assert.Equal(firePoison ? 1 : 0, Count("BOOM"));
+	}
+
+	[Fact]
+	public void O5_Damage_zone_keeps_hurting_a_player_still_in_it_when_another_leaves()
+	{
+		PlayerLoop.Reset();
+		GameObject p = World(), q = Scene.NewPlayer("Q", new Vector3(-5, 0.95f, 0));
+		Game.Box("HURT", new Vector3(5, 1, 0), new Vector3(2, 2, 4), true).AddComponent<AREA_DAMAGE>();
+		p.transform.position = new Vector3(5, 0.95f, -1);
+		q.transform.position = new Vector3(5, 0.95f, 1);
+		Game.Frames(2);
+		q.transform.position = new Vector3(-5, 0.95f, 0);
+		Game.Seconds(2);
+		Assert.True(p.GetComponent<Player_Status>().Damage);
+	}
+
 	[Fact]
 	public void O6_Stun_zone_stuns_a_player_for_5_seconds()
 	{
@@ -119,6 +149,27 @@ public class WorldTests
 		Game.Frames(2);
 		Assert.True(status.Stun);
 		Assert.Equal(life, status.Hit_Point);
+	}
+
+	[Fact]
+	public void O6_Electric_zone_spares_its_wet_owner_and_keeps_hurting_a_wet_player_left_in_it()
+	{
+		PlayerLoop.Reset();
+		GameObject p = Game.Alone(), owner = Scene.NewPlayer("Owner", new Vector3(5, 0.95f, -1)), q = Scene.NewPlayer("Q", new Vector3(-5, 0.95f, 0));
+		Game.PinPerks(p, owner, q);
+		Player_Status status = p.GetComponent<Player_Status>(), own = owner.GetComponent<Player_Status>();
+		status.Wet = own.Wet = true;
+		AREA_STUN zone = Game.Box("STUN", new Vector3(5, 1, 0), new Vector3(2, 2, 4), true).AddComponent<AREA_STUN>();
+		zone.Eletricity = true;
+		zone.DAMAGE = 2;
+		zone.Self = owner;
+		p.transform.position = new Vector3(5, 0.95f, 1);
+		q.transform.position = new Vector3(5, 0.95f, 0);
+		Game.Frames(2);
+		q.transform.position = new Vector3(-5, 0.95f, 0);
+		Game.Seconds(2);
+		Assert.Equal(8, own.Hit_Point);
+		Assert.Equal(4, status.Hit_Point);
 	}
 
 	// A pool of water (not shallow) at x = 5, over the ground.
@@ -342,6 +393,19 @@ public class WorldTests
 		Button(e, 2, 0).Activate();
 		Game.Seconds(3.5f);
 		AssertOpenAt(e, 0);
+		// from the middle floor a call from below, made while the cab goes up, waits for the trip up
+		Game.Seconds(4);
+		Button(e, 2, 1).Activate();
+		Game.Seconds(7.5f);
+		Button(e, 2, 2).Activate();
+		Game.Seconds(0.5f);
+		Button(e, 2, 0).Activate();
+		Game.Frames(2);
+		Assert.True(e.Elevador.transform.localPosition.y > 4);
+		Game.Seconds(2);
+		AssertOpenAt(e, 2);
+		Game.Seconds(5.5f);
+		AssertOpenAt(e, 0);
 	}
 
 	[Fact]
@@ -477,6 +541,24 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void O14_Bush_restores_each_of_two_same_tagged_objects_its_own_look()
+	{
+		PlayerLoop.Reset();
+		PAREDE_BUSH bush = Game.Box("BUSH", new Vector3(5, 1, 0), new Vector3(2, 2, 2), true).AddComponent<PAREDE_BUSH>();
+		bush.Tags = new string[] { "ITEM" };
+		bush.Transparente = new Material();
+		MeshRenderer a = Game.Box("ITEM", new Vector3(5, 1, -0.5f), Vector3.one * 0.2f, true).AddComponent<MeshRenderer>();
+		MeshRenderer b = Game.Box("ITEM", new Vector3(5, 1, 0.5f), Vector3.one * 0.2f, true).AddComponent<MeshRenderer>();
+		Material lookA = a.material, lookB = b.material;
+		Game.Frames(1);
+		Assert.Same(bush.Transparente, a.material);
+		a.transform.position = b.transform.position = new Vector3(-5, 1, 0);
+		Game.Frames(1);
+		Assert.Same(lookA, a.material);
+		Assert.Same(lookB, b.material);
+	}
+
+	[Fact]
 	public void O14_Special_hitbox_follows_its_players_use()
 	{
 		PlayerLoop.Reset();
@@ -523,6 +605,7 @@ public class WorldTests
 		ZedRotation zed = new GameObject("Zed").AddComponent<ZedRotation>();
 		zed.Positive = true;
 		zed.Speed = 90;
+		zed.transform.localEulerAngles = new Vector3(30, 40, 0);
 		WaterBallRotation ball = new GameObject("Bola").AddComponent<WaterBallRotation>();
 		ball.SpeedY = 2;
 		WaterSize size = new GameObject("Agua").AddComponent<WaterSize>();
@@ -551,7 +634,9 @@ public class WorldTests
 		Assert.True(fog.GetComponent<MeshRenderer>().enabled);
 		Game.Frames(57);
 		Assert.Equal(90, o.transform.eulerAngles.y, 1);
-		Assert.Equal(195, car.transform.eulerAngles.y, 1);
+		Assert.Equal(30, car.transform.eulerAngles.y, 1);
+		Assert.Equal(30, zed.transform.localEulerAngles.x, 1);
+		Assert.Equal(40, zed.transform.localEulerAngles.y, 1);
 		Assert.Equal(90, zed.transform.localEulerAngles.z, 1);
 		Assert.Equal(120, ball.transform.localEulerAngles.y, 1);
 		Assert.Equal(0.1f, fire.transform.localPosition.x, 3);
