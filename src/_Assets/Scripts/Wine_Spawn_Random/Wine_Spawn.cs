@@ -13,7 +13,7 @@ public class Wine_Spawn : NetworkBehaviour {
                 NewItem.GetComponent<Rigidbody>().AddForce(Vector3.up * 1000f);
                 NetworkServer.Spawn(NewItem);
             }
-        } else {
+        } else if (!isClient) {
             for (int Item_Spawn = 0; Item_Spawn < Number; Item_Spawn++) {
                 GameObject NewItem = Instantiate(Spawn, gameObject.transform.position, gameObject.transform.rotation);
                 NewItem.GetComponent<PickUpDelay>().Tempo = 1f;
