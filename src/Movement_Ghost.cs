@@ -352,7 +352,7 @@ public class Movement_Ghost : MonoBehaviour {
       else if (Input.GetAxisRaw("CAMERA_AXIS")>0) {
         Rotacao(2);
       }
-      else {
+      else if (!Left) {
         DirectionY = 0;
       }
     }

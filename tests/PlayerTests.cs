@@ -271,6 +271,23 @@ public class PlayerTests
 		Assert.Equal(50, g.transform.eulerAngles.y, 1);
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void P5_In_the_child_view_with_movement_type_2_left_right_faces_and_walks_sideways(bool ghost)
+	{
+		GameObject p = Solo();
+		OptionsIngame options = Camera.main.GetComponent<OptionsIngame>();
+		options.Camera_Type_Local = 3;
+		options.Movement_Type_Local = 2;
+		GameObject g = ghost ? Object.Instantiate(GhostPrefab(), new Vector3(5, 0.95f, 0), Quaternion.identity) : p;
+		Game.Frames(2);
+		Hold("LEFT_RIGHT", 1, 60);
+		Assert.Equal(90, g.transform.eulerAngles.y, 1);
+		Assert.InRange(g.transform.position.x - (ghost ? 5 : 0), 2.9f, 3f);
+		Assert.InRange(g.transform.position.z, 0f, 0.1f);
+	}
+
 	[Fact]
 	public void P6_Ten_seconds_after_an_online_player_dies_a_ghost_rises_the_camera_follows_it_until_the_player_lives()
 	{
@@ -521,11 +538,9 @@ public class PlayerTests
 		Assert.Equal(0.95f, p.transform.position.y, 3);
 	}
 
-	[Fact]
-	public void P12_Use_mounts_the_gun_the_axes_turn_it_combat_shot_fires_and_use_leaves_it()
+	// A mounted gun (tag MOUNTED) in front of the player, turning 45 degrees either way.
+	static MountedGun Mounted_Gun()
 	{
-		GameObject p = Solo();
-		Player_Status status = p.GetComponent<Player_Status>();
 		GameObject mount = Game.Box("MOUNTED", new Vector3(0, 1, 1.4f), new Vector3(1, 1, 0.6f));
 		MountedGun gun = mount.AddComponent<MountedGun>();
 		gun.Gun = Object.Instantiate(Scene.PistolItemPrefab(), mount.transform.position, Quaternion.identity);
@@ -535,6 +550,16 @@ public class PlayerTests
 		gun.Place = Scene.Child(mount, "Place", new Vector3(0, -0.05f, -1.4f));
 		gun.MinRotation = gun.ZedMinRotation = -45;
 		gun.MaxRotation = gun.ZedMaxRotation = 45;
+		return gun;
+	}
+
+	[Fact]
+	public void P12_Use_mounts_the_gun_the_axes_turn_it_combat_shot_fires_and_use_leaves_it()
+	{
+		GameObject p = Solo();
+		Player_Status status = p.GetComponent<Player_Status>();
+		MountedGun gun = Mounted_Gun();
+		GameObject mount = gun.gameObject;
 		Game.Press("USE");
 		Assert.True(status.Mounted && gun.Ocupied);
 		Assert.Same(mount.transform, p.transform.parent);
@@ -552,6 +577,18 @@ public class PlayerTests
 		Assert.Equal("", Errors(() => Game.Press("USE")));
 		Assert.False(status.Mounted || gun.Ocupied);
 		Assert.Null(p.transform.parent);
+	}
+
+	[Fact]
+	public void P12_With_a_free_camera_camera_axis_up_turns_the_mounted_gun_up_and_down_only()
+	{
+		Solo(true);
+		MountedGun gun = Mounted_Gun();
+		Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local = 2;
+		Game.Press("USE");
+		Hold("CAMERA_AXIS_UP", 1, 30);
+		Assert.Equal(25, gun.ZedRotation, 1);
+		Assert.Equal(0, gun.GunRotation, 3);
 	}
 
 	[Fact]

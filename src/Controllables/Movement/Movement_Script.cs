@@ -526,7 +526,7 @@ public class Movement_Script : NetworkBehaviour {
                                 {
                                     Rotacao(2);
                                 }
-                                else
+                                else if (!Left)
                                 {
                                     DirectionY = 0;
                                 }
@@ -922,14 +922,20 @@ public class Movement_Script : NetworkBehaviour {
                                 if (Input.GetAxisRaw("INV_PLUS") > 0 && Delay == false)
                                 {
                                     Cmd_ChangeInventaryNumbers(true);
-                                    ChangeInventaryNumbers(true);
+                                    if (!isServer)
+                                    {
+                                        ChangeInventaryNumbers(true);
+                                    }
 
                                     Delay = true;
                                 }
                                 else if (Input.GetAxisRaw("INV_PLUS") < 0 && Delay == false)
                                 {
                                     Cmd_ChangeInventaryNumbers(false);
-                                    ChangeInventaryNumbers(false);
+                                    if (!isServer)
+                                    {
+                                        ChangeInventaryNumbers(false);
+                                    }
 
                                     Delay = true;
                                 }
@@ -937,7 +943,10 @@ public class Movement_Script : NetworkBehaviour {
                                 if (Input.GetAxisRaw("INV_MINUS") > 0 && Delay == false)
                                 {
                                     Cmd_ChangeInventaryNumbers(false);
-                                    ChangeInventaryNumbers(false);
+                                    if (!isServer)
+                                    {
+                                        ChangeInventaryNumbers(false);
+                                    }
 
                                     Delay = true;
                                 }  
@@ -1043,19 +1052,19 @@ public class Movement_Script : NetworkBehaviour {
                         //left right
                         if (Input.GetAxisRaw("LEFT_RIGHT") > 0)
                         {
-                            Cmd_LeftRight(1);
+                            Cmd_LeftRight(1, 0, 0);
                             GetComponentInParent<MountedGun>().GunRotation -= 45.0f * Time.deltaTime;
                         }
                         else if (Input.GetAxisRaw("LEFT_RIGHT") < 0)
                         {
-                            Cmd_LeftRight(2);
+                            Cmd_LeftRight(2, 0, 0);
                             GetComponentInParent<MountedGun>().GunRotation += 45.0f * Time.deltaTime;
                         }
 
                         //With free camera rotations
                         if (Input.GetAxisRaw("CAMERA_AXIS") != 0)
                         {
-                            Cmd_LeftRight(3);
+                            Cmd_LeftRight(3, Input.GetAxis("CAMERA_AXIS"), Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local);
 
                             if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
                             {
@@ -1081,19 +1090,19 @@ public class Movement_Script : NetworkBehaviour {
                         //up down
                         if (Input.GetAxisRaw("UP_DOWN") > 0)
                         {
-                            Cmd_UpDown(1);
+                            Cmd_UpDown(1, 0, 0);
                             GetComponentInParent<MountedGun>().ZedRotation-= 25.0f * Time.deltaTime;
                         }
                         else if (Input.GetAxisRaw("UP_DOWN") < 0)
                         {
-                            Cmd_UpDown(2);
+                            Cmd_UpDown(2, 0, 0);
                             GetComponentInParent<MountedGun>().ZedRotation += 25.0f * Time.deltaTime;
                         }
 
                         //With free camera rotations
                         if (Input.GetAxisRaw("CAMERA_AXIS_UP") != 0)
                         {
-                            Cmd_UpDown(3);
+                            Cmd_UpDown(3, Input.GetAxis("CAMERA_AXIS_UP"), Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local);
 
                             if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
                             {
@@ -1177,7 +1186,7 @@ public class Movement_Script : NetworkBehaviour {
     }
 
     [Command]
-    void Cmd_LeftRight(int Type)
+    void Cmd_LeftRight(int Type, float Axis, int Camera_Type)
     {
         switch (Type)
         {
@@ -1199,23 +1208,23 @@ public class Movement_Script : NetworkBehaviour {
                 //With free camera rotations
                 if (transform.parent != null)
                 {
-                    if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
+                    if (Camera_Type == 1)
                     {
                         GetComponentInParent<MountedGun>().GunRotation += 15.0f * Time.deltaTime;
                     }
                     else
                     {
-                        if (Input.GetAxis("CAMERA_AXIS") == 1)
+                        if (Axis == 1)
                         {
-                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Input.GetAxis("CAMERA_AXIS") * 30.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Axis * 30.0f)) * Time.deltaTime;
                         }
-                        else if (Input.GetAxis("CAMERA_AXIS") == -1)
+                        else if (Axis == -1)
                         {
-                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Input.GetAxis("CAMERA_AXIS") * 30.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Axis * 30.0f)) * Time.deltaTime;
                         }
                         else
                         {
-                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Input.GetAxis("CAMERA_AXIS") / 3.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().GunRotation -= 1.0f * ((Axis / 3.0f)) * Time.deltaTime;
                         }
                     }
                 }
@@ -1225,7 +1234,7 @@ public class Movement_Script : NetworkBehaviour {
     }
 
     [Command]
-    void Cmd_UpDown(int Type)
+    void Cmd_UpDown(int Type, float Axis, int Camera_Type)
     {
         switch (Type)
         {
@@ -1247,23 +1256,23 @@ public class Movement_Script : NetworkBehaviour {
                 //With free camera rotations
                 if (transform.parent != null)
                 {
-                    if (Camera.main.GetComponent<OptionsIngame>().Camera_Type_Local == 1)
+                    if (Camera_Type == 1)
                     {
                         GetComponentInParent<MountedGun>().ZedRotation += 10.0f * Time.deltaTime;
                     }
                     else
                     {
-                        if (Input.GetAxis("CAMERA_AXIS") == 1)
+                        if (Axis == 1)
                         {
-                            GetComponentInParent<MountedGun>().GunRotation += 1.0f * ((Input.GetAxis("CAMERA_AXIS_UP") * 25.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().ZedRotation += 1.0f * ((Axis * 25.0f)) * Time.deltaTime;
                         }
-                        else if (Input.GetAxis("CAMERA_AXIS") == -1)
+                        else if (Axis == -1)
                         {
-                            GetComponentInParent<MountedGun>().GunRotation += 1.0f * ((Input.GetAxis("CAMERA_AXIS_UP") * 25.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().ZedRotation += 1.0f * ((Axis * 25.0f)) * Time.deltaTime;
                         }
                         else
                         {
-                            GetComponentInParent<MountedGun>().GunRotation += 1.0f * ((Input.GetAxis("CAMERA_AXIS_UP") / 4.0f)) * Time.deltaTime;
+                            GetComponentInParent<MountedGun>().ZedRotation += 1.0f * ((Axis / 4.0f)) * Time.deltaTime;
                         }
                     }
                 }
