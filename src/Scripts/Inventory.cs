@@ -79,6 +79,7 @@ public class Inventory : NetworkBehaviour
                         }
                         else
                         {
+                            Cmd_Set_Current_Item(i);
                             Cmd_Item_Drop();
                             GetComponent<Aim_Behavior>().Cmd_Destroy_Item();
                         }
@@ -200,6 +201,13 @@ public class Inventory : NetworkBehaviour
             Itens[Current_Item] = null;
         }
 
+    }
+
+    [Command]
+    void Cmd_Set_Current_Item(int i)
+    {
+        Current_Item = i;
+        GetComponent<Aim_Behavior>().Current_Hold_Item = Itens[i];
     }
 
     [Command]
@@ -340,7 +348,7 @@ public class Inventory : NetworkBehaviour
                                                     {
                                                         Cmd_Reload(i);
                                                     }
-                                                    else
+                                                    if (GetComponent<Online_Player>() == null || !isServer)
                                                     {
                                                         Itens[Current_Item].GetComponent<Gun_Behavior>().Ammo = Itens[Current_Item].GetComponent<Gun_Behavior>().Ammo + 1;
                                                         Itens[i].GetComponent<Ammo_Behavior>().Ammo--;
@@ -399,7 +407,7 @@ public class Inventory : NetworkBehaviour
                                                     {
                                                         Cmd_Reload2(i);
                                                     }
-                                                    else
+                                                    if (GetComponent<Online_Player>() == null || !isServer)
                                                     {
                                                         Itens[Current_Item].GetComponent<Extintor_Behavior>().Ammo = Itens[Current_Item].GetComponent<Extintor_Behavior>().Ammo + 1.0f;
                                                         Itens[i].GetComponent<Ammo_Behavior>().Ammo--;
