@@ -10,9 +10,9 @@ public class Perks_Online : NetworkBehaviour
 	[SyncVar] public int PERK_3;
 	[SyncVar] public int PERK_4;
 
-	public bool Perks_Enable_0;
-	public bool Perks_Enable_1;
-	public bool Perks_Enable_2;
+	[SyncVar] public bool Perks_Enable_0;
+	[SyncVar] public bool Perks_Enable_1;
+	[SyncVar] public bool Perks_Enable_2;
 	// Use this for initialization
 	void Start ()
 	{

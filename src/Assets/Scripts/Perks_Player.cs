@@ -127,7 +127,9 @@ public class Perks_Player : NetworkBehaviour {
 		LevelUpSystem();
 
 		if(Extra_Bool == false){
-			Cmd_Calculos();
+			if(GetComponent<Online_Player>() == null || isLocalPlayer){
+				Cmd_Calculos();
+			}
 			Calculos();
 		}
 		else{
@@ -1712,13 +1714,19 @@ public class Perks_Player : NetworkBehaviour {
 
 	void Perk_Repetida()
 	{
+		//online the server draws the perks and Perks_Online brings them to the clients
+		if (GetComponent<Online_Player> () != null && !isServer)
+		{
+			return;
+		}
+
 		for (int i = 0; i < 5; i++) 
 		{
 			if (Perk_List[i]  == Perk_List[0]) 
 			{
 				if (i != 0) 
 				{
-					int a = Random.Range (0, Camera.main.GetComponent<Perks> ().Perk_List.Length);
+					int a = Perk_Nova ();
 					Perk_List [i] = a;
 					Perk_List_Name [i] = Camera.main.GetComponent<Perks> ().Perk_List [a];
 				}
@@ -1728,7 +1736,7 @@ public class Perks_Player : NetworkBehaviour {
 			{
 				if (i != 1) 
 				{
-					int a = Random.Range (0, Camera.main.GetComponent<Perks> ().Perk_List.Length);
+					int a = Perk_Nova ();
 					Perk_List [i] = a;
 					Perk_List_Name [i] = Camera.main.GetComponent<Perks> ().Perk_List [a];
 				}
@@ -1738,7 +1746,7 @@ public class Perks_Player : NetworkBehaviour {
 			{
 				if (i != 2) 
 				{
-					int a = Random.Range (0, Camera.main.GetComponent<Perks> ().Perk_List.Length);
+					int a = Perk_Nova ();
 					Perk_List [i] = a;
 					Perk_List_Name [i] = Camera.main.GetComponent<Perks> ().Perk_List [a];
 				}
@@ -1748,7 +1756,7 @@ public class Perks_Player : NetworkBehaviour {
 			{
 				if (i != 3) 
 				{
-					int a = Random.Range (0, Camera.main.GetComponent<Perks> ().Perk_List.Length);
+					int a = Perk_Nova ();
 					Perk_List [i] = a;
 					Perk_List_Name [i] = Camera.main.GetComponent<Perks> ().Perk_List [a];
 				}
@@ -1758,13 +1766,25 @@ public class Perks_Player : NetworkBehaviour {
 			{
 				if (i != 4) 
 				{
-					int a = Random.Range (0, Camera.main.GetComponent<Perks> ().Perk_List.Length);
+					int a = Perk_Nova ();
 					Perk_List [i] = a;
 					Perk_List_Name [i] = Camera.main.GetComponent<Perks> ().Perk_List [a];
 
 				}
 			}
 		}
+	}
+
+	//a random perk, the next one not in the list yet when there is one
+	int Perk_Nova()
+	{
+		int Total = Camera.main.GetComponent<Perks> ().Perk_List.Length;
+		int a = Random.Range (0, Total);
+		for (int k = 0; k < Total && System.Array.IndexOf (Perk_List, a) >= 0; k++)
+		{
+			a = (a + 1) % Total;
+		}
+		return a;
 	}
 
 	void Enable_Perks()
