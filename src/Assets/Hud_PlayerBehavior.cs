@@ -516,6 +516,10 @@ public class Hud_PlayerBehavior : MonoBehaviour {
     }
     else {
       bool IsAssassin = GetComponent<Player_Status>().Assassino;
+      PerksBG2[0].enabled = true;
+      PerksBG2[1].enabled = true;
+      Perks_Image[0].enabled = true;
+      Perks_Image[1].enabled = true;
       if (GetComponent<Perks_Player>().Level < 5) {
         if (IsAssassin == true) {
           PerksBG2[2].enabled = true;
@@ -540,12 +544,16 @@ public class Hud_PlayerBehavior : MonoBehaviour {
         Perks_Image[2].enabled = true;
       }
       else if (GetComponent<Perks_Player>().Level >= 10 && GetComponent<Perks_Player>().Level < 20) {
+        PerksBG2[2].enabled = true;
+        Perks_Image[2].enabled = true;
         PerksBG2[3].enabled = true;
         PerksBG2[4].enabled = false;
         Perks_Image[3].enabled = true;
         Perks_Image[4].enabled = false;
       }
       else if (GetComponent<Perks_Player>().Level >= 20) {
+        PerksBG2[2].enabled = true;
+        Perks_Image[2].enabled = true;
         PerksBG2[3].enabled = true;
         PerksBG2[4].enabled = true;
         Perks_Image[3].enabled = true;

@@ -166,6 +166,8 @@ public class Player_Status : NetworkBehaviour
 		Temperature = 36f;
 		Temperature_Multiplier = 1f;
 		Zone_Use = false;
+		Boom = false;
+		Revive = false;
 		Cmd_ResetPerks();
 		if (isServer)
 		{
@@ -253,6 +255,9 @@ public class Player_Status : NetworkBehaviour
 		Leafy = false;
 		Australian = false;
 		Wizzard = false;
+		Cientist_Man = false;
+		Centurion = false;
+		FishMan = false;
 	}
 
 	[ClientRpc]
@@ -289,6 +294,9 @@ public class Player_Status : NetworkBehaviour
 		Leafy = false;
 		Australian = false;
 		Wizzard = false;
+		Cientist_Man = false;
+		Centurion = false;
+		FishMan = false;
 	}
 
 	IEnumerator LIFE_DELAY(float Delay)
@@ -699,7 +707,7 @@ public class Player_Status : NetworkBehaviour
 						if (Poison_Boubles != null)
 						{
 							Poison_Boubles.GetComponent<Destroy_Effect>().Active = true;
-							Poison_Boubles.GetComponentInChildren<ParticleSystem>().loop = true;
+							Poison_Boubles.GetComponentInChildren<ParticleSystem>().loop = false;
 						}							
 						if (GetComponent<CapsuleCollider>() != null)
 						{
@@ -943,7 +951,7 @@ public class Player_Status : NetworkBehaviour
 			}
 			if (Item_Object.GetComponent<Health_Recovery>().Candy)
 			{
-				GetComponent<Movement_Script>().Speed = GetComponent<Movement_Script>().Speed + Item_Object.GetComponent<Health_Recovery>().Recovery_Value / 10;
+				GetComponent<Movement_Script>().Speed = GetComponent<Movement_Script>().Speed + Item_Object.GetComponent<Health_Recovery>().Recovery_Value / 10f;
 				EatingCandy = true;
 				if (!isServer)
 				{
@@ -1093,7 +1101,7 @@ public class Player_Status : NetworkBehaviour
 			}
 			if (Item_Object.GetComponent<Health_Recovery>().Candy)
 			{
-				GetComponent<Movement_Script>().Speed = GetComponent<Movement_Script>().Speed + Item_Object.GetComponent<Health_Recovery>().Recovery_Value / 10;
+				GetComponent<Movement_Script>().Speed = GetComponent<Movement_Script>().Speed + Item_Object.GetComponent<Health_Recovery>().Recovery_Value / 10f;
 				EatingCandy = true;
 				if (!isServer)
 				{
