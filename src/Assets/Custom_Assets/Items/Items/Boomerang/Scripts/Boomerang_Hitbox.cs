@@ -58,18 +58,4 @@ public class Boomerang_Hitbox : NetworkBehaviour {
 			}
 		}	
 	}
-
-	static private void UNetVersion ()
-	{
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-	{
-		bool result = false;
-		return result;
-	}
-
-	public override void OnDeserialize (NetworkReader reader, bool initialState)
-	{
-	}
 }

@@ -83,7 +83,7 @@ public class Extintor_Behavior : NetworkBehaviour {
 			FumacaGrossa.loop = true;
 			Col.enabled = true;
 			Trig.enabled = true;
-			NetworkAmmo = Ammo - 10 * Time.deltaTime;
+			Ammo = Ammo - 10 * Time.deltaTime;
 		
 			if(Shot_Sound.isPlaying == false){
 				Shot_Sound.Play();
@@ -104,88 +104,6 @@ public class Extintor_Behavior : NetworkBehaviour {
 			}
 
 		}
-		NetworkShooting = false;
-	}
-
-
-	static private void UNetVersion ()
-	{
-	}
-	
-	public bool NetworkShooting 
-	{
-		get
-		{
-			return this.Shooting;
-		}
-		set
-		{
-			base.SetSyncVar<bool>(value, ref this.Shooting, 1);
-		}
-	}
-	
-	public float NetworkAmmo 
-	{
-		get
-		{
-			return this.Ammo;
-		}
-		set
-		{
-			base.SetSyncVar<float>(value, ref this.Ammo, 2);
-		}
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-	{
-		if (forceAll)
-		{
-			writer.Write(this.Shooting);
-			writer.Write(this.Ammo);
-			return true;
-		}
-		bool flag = false;
-		if ((long)(base.syncVarDirtyBits & 1u) != 0L)
-		{
-			if (!flag)
-			{
-				writer.WritePackedUInt32(base.syncVarDirtyBits);
-				flag = true;
-			}
-			writer.Write(this.Shooting);
-		}
-		if ((long)(base.syncVarDirtyBits & 2u) != 0L)
-		{
-			if (!flag)
-			{
-				writer.WritePackedUInt32(base.syncVarDirtyBits);
-				flag = true;
-			}
-			writer.Write(this.Ammo);
-		}
-		if (!flag)
-		{
-			writer.WritePackedUInt32(base.syncVarDirtyBits);
-		}
-		return flag;
-	}
-	
-	public override void OnDeserialize (NetworkReader reader, bool initialState)
-	{
-		if (initialState)
-		{
-			this.Shooting = reader.ReadBoolean();
-			this.Ammo = reader.ReadSingle();
-			return;
-		}
-		int num = (int)reader.ReadPackedUInt32();
-		if ((num & 1) != 0)
-		{
-			this.Shooting = reader.ReadBoolean();
-		}
-		if ((num & 2) != 0)
-		{
-			this.Ammo = reader.ReadSingle();
-		}
+		Shooting = false;
 	}
 }
