@@ -228,7 +228,7 @@ public class Gun_Behavior : NetworkBehaviour {
                     Multiplicadores_Capsula = ((Vector3.up * multiplicador_X_Y_cap)+(Vector3.left * multiplicador_X_Z_cap)+(Vector3.forward * multiplicador_X_Z_cap));
                     
                     if(Capsule != null) {
-                        GameObject Capsula = Instantiate(Capsule, Capsule_Place.transform.position, Capsule_Place.transform.rotation) as GameObject;
+                        GameObject Capsula = Instantiate(Capsule, Capsule_Place.transform.position, Capsule_Place.transform.rotation);
                         Capsula.GetComponent<Rigidbody>().AddForce((100 * Vector3.up) + (50 * transform.forward) + (Multiplicadores_Capsula * 100));                         
                     }
 
@@ -239,7 +239,7 @@ public class Gun_Behavior : NetworkBehaviour {
 					    if (Physics.Raycast(Bullet_Start_Place.transform.position, Bullet_Start_Place.transform.forward + RNG, out Ray_Hit, float.PositiveInfinity)) {
                                               
                             if (Ray_Hit.collider.CompareTag ("Player")) {
-							    GameObject Buraco = Instantiate (Bullet_Hole_Player, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+							    GameObject Buraco = Instantiate (Bullet_Hole_Player, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                 Buraco.transform.parent = Ray_Hit.collider.transform;
 							    
                                 if (Ray_Hit.collider.GetComponent<Player_Status>() != null) {
@@ -265,7 +265,7 @@ public class Gun_Behavior : NetworkBehaviour {
                             } else if(Ray_Hit.collider.CompareTag("GLASS")) { 
                                 if(Ray_Hit.collider.GetComponent<GlassBehavior>() != null) { 
                                     Ray_Hit.collider.GetComponent<GlassBehavior>().Life -= Dano_Arma;
-                                    GameObject Buraco = Instantiate (Bullet_Hole_Vidro, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+                                    GameObject Buraco = Instantiate (Bullet_Hole_Vidro, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                     Buraco.transform.parent = Ray_Hit.collider.transform;
                                 }
                             } else if(Ray_Hit.collider.CompareTag("MINA")) {                            
@@ -284,7 +284,7 @@ public class Gun_Behavior : NetworkBehaviour {
                             } else { 
                                 for(int x = 0; x < Tags.Length; x++) { 
                                     if(Ray_Hit.collider.CompareTag(Tags[x])) {                                    
-                                        GameObject Buraco = Instantiate (Bullet_Hole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+                                        GameObject Buraco = Instantiate (Bullet_Hole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                         Buraco.transform.parent = Ray_Hit.collider.transform;
                                     }
                                 }
@@ -301,7 +301,7 @@ public class Gun_Behavior : NetworkBehaviour {
                             if (Physics.Raycast(Bullet_Start_Place.transform.position, Bullet_Start_Place.transform.forward + RNG, out Ray_Hit, float.PositiveInfinity)) {
                                                 
                                 if (Ray_Hit.collider.CompareTag("Player")) {
-                                    GameObject Buraco = Instantiate(Bullet_Hole_Player, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+                                    GameObject Buraco = Instantiate(Bullet_Hole_Player, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                     Buraco.transform.parent = Ray_Hit.collider.transform;
                                 
                                     if (Ray_Hit.collider.GetComponent<Player_Status>() != null) {
@@ -332,7 +332,7 @@ public class Gun_Behavior : NetworkBehaviour {
                                 } else if(Ray_Hit.collider.CompareTag("GLASS")) { 
                                     if(Ray_Hit.collider.GetComponent<GlassBehavior>() != null) { 
                                         Ray_Hit.collider.GetComponent<GlassBehavior>().Life -= Dano_Arma;
-                                        GameObject Buraco = Instantiate (Bullet_Hole_Vidro, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+                                        GameObject Buraco = Instantiate (Bullet_Hole_Vidro, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                         Buraco.transform.parent = Ray_Hit.collider.transform;
                                     }
                                 } else if(Ray_Hit.collider.CompareTag("MINA")) {                            
@@ -347,7 +347,7 @@ public class Gun_Behavior : NetworkBehaviour {
                                     for(int x2 = 0; x2 < Tags.Length; x2++) {
                                     
                                         if(Ray_Hit.collider.CompareTag(Tags[x2])) {                                    
-                                        GameObject Buraco = Instantiate (Bullet_Hole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal)) as GameObject;
+                                        GameObject Buraco = Instantiate (Bullet_Hole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
                                         Buraco.transform.parent = Ray_Hit.collider.transform;
                                         }
                                     }
@@ -425,7 +425,7 @@ public class Gun_Behavior : NetworkBehaviour {
                             }
                         }                                            
                             //instancia a flecha ou granada                        
-                            GameObject Raio = Instantiate (Projectile_Item, Bullet_Start_Place.transform.position + RNG, Bullet_Start_Place.transform.rotation) as GameObject;
+                            GameObject Raio = Instantiate (Projectile_Item, Bullet_Start_Place.transform.position + RNG, Bullet_Start_Place.transform.rotation);
                             Hand_Shake();
                             Raio.GetComponentInChildren<Rigidbody>().AddForce(( Raio.transform.forward + RNG) * 1500);                                                    
                             if(NET) {
@@ -471,7 +471,7 @@ public class Gun_Behavior : NetworkBehaviour {
 
                             Multiplicadores_Capsula = ((Vector3.up * multiplicador_X_Y_cap)+(Vector3.left * multiplicador_X_Z_cap)+(Vector3.forward * multiplicador_X_Z_cap));
                     
-                            GameObject Capsula = Instantiate(Capsule, Capsule_Place.transform.position, Capsule_Place.transform.rotation) as GameObject;
+                            GameObject Capsula = Instantiate(Capsule, Capsule_Place.transform.position, Capsule_Place.transform.rotation);
                             Capsula.GetComponent<Rigidbody>().AddForce((100 * Vector3.up) + (50 * transform.forward) + (Multiplicadores_Capsula * 100)); 
                         }
                     }
@@ -482,7 +482,7 @@ public class Gun_Behavior : NetworkBehaviour {
                         }
                     }
                     //instancia a granada
-                    GameObject Flecha = Instantiate (Projectile_Item, Bullet_Start_Place.transform.position + RNG, Bullet_Start_Place.transform.rotation) as GameObject;
+                    GameObject Flecha = Instantiate (Projectile_Item, Bullet_Start_Place.transform.position + RNG, Bullet_Start_Place.transform.rotation);
                     Flecha.transform.eulerAngles = Bullet_Start_Place.transform.eulerAngles;
                     if(!PlaceableObject) { 
                         Flecha.GetComponentInChildren<Rigidbody>().AddForce(( Flecha.transform.forward + RNG) * 1500);                                                    

@@ -46,7 +46,7 @@ public class Boomerang_Hitbox : NetworkBehaviour {
 		if(Col.gameObject == Self){
 			Destroy(Parent, 0.1f);
 			if(Des == false){
-				GameObject Object = (GameObject)Instantiate(Pickup, this.transform.position, this.transform.rotation);
+				GameObject Object = Instantiate(Pickup, this.transform.position, this.transform.rotation);
 				if(GetComponentInParent<NetworkIdentity>() != null){
 					if(GetComponentInParent<NetworkIdentity>().isServer == true){
 						NetworkServer.Spawn(Object);

@@ -52,7 +52,7 @@ public class Chest_Behavior : NetworkBehaviour {
 		for(int I = 0; I < Number_Item; I++){
 			if(Net == false){
 				int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-				GameObject Drop = (GameObject)Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+				GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 				Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 				Drop.GetComponent<PickUpDelay>().Tempo = 2;
 				int X = Random.Range(-1, 2);
@@ -62,7 +62,7 @@ public class Chest_Behavior : NetworkBehaviour {
 			else{
 				if(isServer == true){
 					int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-					GameObject Drop = (GameObject)Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+					GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 					Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 					NetworkServer.Spawn(Drop);
 					Drop.GetComponent<PickUpDelay>().Tempo = 1;

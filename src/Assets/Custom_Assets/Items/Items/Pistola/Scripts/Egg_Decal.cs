@@ -20,7 +20,7 @@ public class Egg_Decal : MonoBehaviour {
 	{	
 		if(Physics.Raycast (transform.position, transform.forward, out Ray_Hit, Mathf.Infinity)){
 			if(Spawn == false){
-				GameObject Decal = (GameObject)Instantiate(BulletHole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
+				GameObject Decal = Instantiate(BulletHole, Ray_Hit.point,Quaternion.FromToRotation(Ray_Hit.collider.transform.up, Ray_Hit.normal));
 				Decal.transform.parent = Ray_Hit.collider.transform;
 				Spawn = true;
 			}

@@ -34,7 +34,7 @@ public class Repair_Tool_Colloder : MonoBehaviour {
 					if(Target.gameObject != Self){
 						if(Fire_Player != null){
 							if(Target.gameObject.GetComponent<Player_Status>().OnFire == false){
-								GameObject FIRE = (GameObject)Instantiate(Fire_Player, Target.gameObject.transform.position, Target.gameObject.transform.rotation);
+								GameObject FIRE = Instantiate(Fire_Player, Target.gameObject.transform.position, Target.gameObject.transform.rotation);
 								Target.gameObject.GetComponent<Player_Status>().Fire = FIRE;
 								Target.gameObject.GetComponent<Player_Status>().OnFire = true;
 							}
