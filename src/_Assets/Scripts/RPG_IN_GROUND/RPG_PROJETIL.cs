@@ -18,7 +18,7 @@ public class RPG_PROJETIL : MonoBehaviour {
             if (Boom.isPlaying == false) {
                 Boom.Play();
             }
-            GameObject GameObject = Instantiate(Explosao, transform.position, transform.rotation);
+            Instantiate(Explosao, transform.position, transform.rotation);
             Destroy(gameObject, Boom.clip.length);
             Explosido = true;
         }
