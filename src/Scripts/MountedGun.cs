@@ -158,14 +158,14 @@ public class MountedGun : NetworkBehaviour
     }
 
     [Command]
-    public void Cmd_Hide(bool Type)
+    public void Cmd_Hide(bool Mounted)
     {
-        Ocupied = Type;
+        Ocupied = Mounted;
     }
     [ClientRpc]
-    public void Rpc_Hide(bool Type)
+    public void Rpc_Hide(bool Mounted)
     {
-        Ocupied = Type;
+        Ocupied = Mounted;
     }
     public void Type_Choose()
     {

@@ -46,14 +46,14 @@ public class Boomerang_Hitbox : NetworkBehaviour {
 		if(Col.gameObject == Self){
 			Destroy(Parent, 0.1f);
 			if(Des == false){
-				GameObject Object = Instantiate(Pickup, this.transform.position, this.transform.rotation);
+				GameObject Drop = Instantiate(Pickup, this.transform.position, this.transform.rotation);
 				if(GetComponentInParent<NetworkIdentity>() != null){
 					if(GetComponentInParent<NetworkIdentity>().isServer == true){
-						NetworkServer.Spawn(Object);
+						NetworkServer.Spawn(Drop);
 					}
 				}
-				Object.GetComponent<PickUpDelay>().Tempo = 0;
-				Object.GetComponent<Rigidbody>().AddForce(Vector3.up);
+				Drop.GetComponent<PickUpDelay>().Tempo = 0;
+				Drop.GetComponent<Rigidbody>().AddForce(Vector3.up);
 				Des = true;
 			}
 		}	

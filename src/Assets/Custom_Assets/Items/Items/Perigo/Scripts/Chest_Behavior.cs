@@ -51,8 +51,8 @@ public class Chest_Behavior : NetworkBehaviour {
 	public void ItemSpawn (){
 		for(int I = 0; I < Number_Item; I++){
 			if(Net == false){
-				int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-				GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+				int Random_Drop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
+				GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Drop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 				Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 				Drop.GetComponent<PickUpDelay>().Tempo = 2;
 				int X = Random.Range(-1, 2);
@@ -61,8 +61,8 @@ public class Chest_Behavior : NetworkBehaviour {
 			}
 			else{
 				if(isServer == true){
-					int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-					GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+					int Random_Drop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
+					GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Drop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 					Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 					NetworkServer.Spawn(Drop);
 					Drop.GetComponent<PickUpDelay>().Tempo = 1;
