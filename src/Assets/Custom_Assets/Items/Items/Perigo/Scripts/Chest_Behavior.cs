@@ -51,8 +51,8 @@ public class Chest_Behavior : NetworkBehaviour {
 	public void ItemSpawn (){
 		for(int I = 0; I < Number_Item; I++){
 			if(Net == false){
-				int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-				GameObject Drop = (GameObject)Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+				int Random_Drop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
+				GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Drop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 				Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 				Drop.GetComponent<PickUpDelay>().Tempo = 2;
 				int X = Random.Range(-1, 2);
@@ -61,8 +61,8 @@ public class Chest_Behavior : NetworkBehaviour {
 			}
 			else{
 				if(isServer == true){
-					int Random_Dop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
-					GameObject Drop = (GameObject)Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Dop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
+					int Random_Drop = Random.Range(0, Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP.Length);
+					GameObject Drop = Instantiate(Camera.main.GetComponent<Inventory_Icons>().ITEM_PICKUP[Random_Drop],SpawnPosition.transform.position,SpawnPosition.transform.rotation);
 					Drop.GetComponent<Rigidbody>().AddForce(Vector3.up*500);
 					NetworkServer.Spawn(Drop);
 					Drop.GetComponent<PickUpDelay>().Tempo = 1;
@@ -74,60 +74,5 @@ public class Chest_Behavior : NetworkBehaviour {
 			}
 		}
 		Number_Item = 0;
-	}
-
-
-	static private void UNetVersion ()
-	{
-	}
-	
-	public bool NetworkOpen 
-	{
-		get
-		{
-			return this.Open;
-		}
-		set
-		{
-			base.SetSyncVar<bool>(value, ref this.Open, 1);
-		}
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-	{
-		if (forceAll)
-		{
-			writer.Write(this.Open);
-			return true;
-		}
-		bool flag = false;
-		if ((long)(base.syncVarDirtyBits & 1u) != 0L)
-		{
-			if (!flag)
-			{
-				writer.WritePackedUInt32(base.syncVarDirtyBits);
-				flag = true;
-			}
-			writer.Write(this.Open);
-		}
-		if (!flag)
-		{
-			writer.WritePackedUInt32(base.syncVarDirtyBits);
-		}
-		return flag;
-	}
-	
-	public override void OnDeserialize (NetworkReader reader, bool initialState)
-	{
-		if (initialState)
-		{
-			this.Open = reader.ReadBoolean();
-			return;
-		}
-		int num = (int)reader.ReadPackedUInt32();
-		if ((num & 1) != 0)
-		{
-			this.Open = reader.ReadBoolean();
-		}
 	}
 }
