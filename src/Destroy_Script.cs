@@ -11,23 +11,4 @@ public class Destroy_Script : NetworkBehaviour {
 		Destroy(gameObject , Time) ;
 		
 	}
-	void UNetVersion(){
-		
-
-		
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-    {
-
-        bool result = default(bool);
-        return result;
-
-    }
-    public override void OnDeserialize (NetworkReader reader, bool initialState)
-    {
-
-    }
-	
-	
 }

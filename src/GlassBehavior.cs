@@ -20,7 +20,7 @@ public class GlassBehavior : NetworkBehaviour {
 	public void Starto () {
 		
 		Life = 8 ;
-		NetworkBroken = false ;
+		Broken = false ;
 		Self.GetComponent<MeshRenderer>().enabled = true ;
 		Self.GetComponent<BoxCollider>().enabled = true ;
 		Destroy(BrokenGlass) ;
@@ -37,54 +37,9 @@ public class GlassBehavior : NetworkBehaviour {
 				if(SomVidro.isPlaying == false){
 					SomVidro.Play() ;
 				}
-				NetworkBroken = true ;
+				Broken = true ;
 				
 			}
 		}
 	}
-	void UNetVersion(){
-		
-	}
-	public bool NetworkBroken{
-		get{return Broken;}
-		[param: In]
-		set{SetSyncVar(value, ref Broken, 1);}
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-    {
-        if (forceAll)
-        {
-            writer.Write(Broken);
-            return true;
-        }
-        bool flag = false;
-        if ((base.syncVarDirtyBits & 1u) != 0u)
-        {
-            if (!flag)
-            {
-                writer.WritePackedUInt32(base.syncVarDirtyBits);
-                flag = true;
-            }
-            writer.Write(Broken);
-        }
-        if (!flag)
-        {
-            writer.WritePackedUInt32(base.syncVarDirtyBits);
-        }
-        return flag;
-    }
-    public override void OnDeserialize (NetworkReader reader, bool initialState)
-    {
-        if (initialState)
-        {
-            Broken = reader.ReadBoolean();
-            return;
-        }
-        int num = (int)reader.ReadPackedUInt32();
-        if ((num & 1) != 0)
-        {
-            Broken = reader.ReadBoolean();
-        }
-    }
 }

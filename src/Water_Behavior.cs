@@ -182,21 +182,4 @@ public class Water_Behavior : NetworkBehaviour {
 
 		}
 	}
-	
-	void UNetVersion(){
-		
-			
-	}
-	
-	public override bool OnSerialize (NetworkWriter writer, bool forceAll)
-    {
-
-        bool result = default(bool);
-        return result;
-
-    }
-    public override void OnDeserialize (NetworkReader reader, bool initialState)
-    {
-
-    }
 }
