@@ -20,7 +20,7 @@ public class AREA_DAMAGE : MonoBehaviour
         {
             if (Explosion != null)
             {
-                Instantiate((GameObject)Explosion, transform.position, transform.rotation);
+                Instantiate(Explosion, transform.position, transform.rotation);
             }
             Destroy(gameObject);
         }            
@@ -347,7 +347,7 @@ public class AREA_DAMAGE : MonoBehaviour
                                             {
                                                 if (Col.GetComponent<Player_Status>().IceEffect == null)
                                                 {
-                                                    GameObject Efeito = Instantiate((GameObject)Ice, Col.transform.position, Col.transform.rotation);
+                                                    GameObject Efeito = Instantiate(Ice, Col.transform.position, Col.transform.rotation);
                                                     Efeito.transform.parent = Col.transform;
                                                     if (Efeito.GetComponent<AREA_DAMAGE>() != null)
                                                     {
@@ -379,7 +379,7 @@ public class AREA_DAMAGE : MonoBehaviour
 
                                         if (Fire != null)
                                         {
-                                            GameObject Efeito = Instantiate((GameObject)Fire, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
+                                            GameObject Efeito = Instantiate(Fire, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
                                             Efeito.transform.parent = Col.transform;
                                             if (Efeito.GetComponent<AREA_DAMAGE>() != null)
                                             {
@@ -401,7 +401,7 @@ public class AREA_DAMAGE : MonoBehaviour
 
                                         Col.GetComponent<Player_Status>().Poisoned = true;
                                         
-                                        GameObject Efeito = Instantiate((GameObject)Poison, Col.transform.position + (Vector3.up * 0.8f), Col.transform.rotation);
+                                        GameObject Efeito = Instantiate(Poison, Col.transform.position + (Vector3.up * 0.8f), Col.transform.rotation);
                                         Efeito.transform.localEulerAngles = Vector3.zero;
                                         Efeito.transform.parent = Col.transform;                                       
                                         Col.GetComponent<Player_Status>().Poison_Boubles = Efeito;                                                                                     
@@ -431,7 +431,7 @@ public class AREA_DAMAGE : MonoBehaviour
 
                                         if (Fire != null)
                                         {
-                                            GameObject Efeito = Instantiate((GameObject)Fire, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
+                                            GameObject Efeito = Instantiate(Fire, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
                                             Efeito.transform.parent = Col.transform;
                                             if (Efeito.GetComponent<AREA_DAMAGE>() != null)
                                             {
@@ -445,7 +445,7 @@ public class AREA_DAMAGE : MonoBehaviour
                                     {
                                         Col.GetComponent<Player_Status>().Poisoned = true;
 
-                                        GameObject Efeito = Instantiate((GameObject)Poison, Col.transform.position + (Vector3.up * 0.8f), Col.transform.rotation);
+                                        GameObject Efeito = Instantiate(Poison, Col.transform.position + (Vector3.up * 0.8f), Col.transform.rotation);
                                         Efeito.transform.localEulerAngles = Vector3.zero;
                                         Efeito.transform.parent = Col.transform;                                        
                                         Col.GetComponent<Player_Status>().Poison_Boubles = Efeito;                                        

@@ -41,7 +41,7 @@ public class AREA_STUN : MonoBehaviour
                                 {
                                     if (Stun_Stars != null)
                                     {
-                                        GameObject Efeito = Instantiate((GameObject)Stun_Stars, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
+                                        GameObject Efeito = Instantiate(Stun_Stars, Col.transform.position + (Vector3.up * 0.5f), Col.transform.rotation);
                                         Efeito.transform.parent = Col.transform;
 
                                         Col.GetComponent<Player_Status>().StunEffect = Efeito;
@@ -105,7 +105,7 @@ public class AREA_STUN : MonoBehaviour
                                     Col.GetComponent<BoxCollider>().enabled = false;
                                 }
 
-                                GameObject Efeito = Instantiate((GameObject)Fire_Poison, Col.gameObject.transform.position + (Vector3.up * 0.5f), Col.gameObject.transform.rotation);
+                                Instantiate(Fire_Poison, Col.gameObject.transform.position + (Vector3.up * 0.5f), Col.gameObject.transform.rotation);
                                 Col.GetComponent<Destroy_Effect>().Active = true;
                             }
                         }
