@@ -89,8 +89,8 @@ public class AREA_DAMAGE : MonoBehaviour
                 {
                     if (Col.gameObject.GetComponent<HidePosition>() != null)
                     {
-                        HidePosition Life = Col.gameObject.GetComponent<HidePosition>();
-                        Life.Life = Life.Life - DAMAGE;
+                        HidePosition Hide = Col.gameObject.GetComponent<HidePosition>();
+                        Hide.Life = Hide.Life - DAMAGE;
 
                     }
                 }
