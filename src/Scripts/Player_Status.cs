@@ -883,7 +883,7 @@ public class Player_Status : NetworkBehaviour
 				Damage_Poison = 0;
 				if (Poison_Boubles == null)
 				{
-					GameObject PoisonObj = (GameObject)Instantiate(Item_Object.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
+					GameObject PoisonObj = Instantiate(Item_Object.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
 					PoisonObj.transform.parent = gameObject.transform;
 					Poison_Boubles = PoisonObj;
 				}
@@ -1033,7 +1033,7 @@ public class Player_Status : NetworkBehaviour
 				Damage_Poison = 0;
 				if (Poison_Boubles == null)
 				{
-					GameObject PoisonObj = (GameObject)Instantiate(GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
+					GameObject PoisonObj = Instantiate(GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
 					PoisonObj.transform.parent = gameObject.transform;
 					Poison_Boubles = PoisonObj;
 				}

@@ -399,7 +399,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().FireMan == true && Fireman_ITem == false) {
 					Fireman_ITem = true;
 
-					GameObject Fireman = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[7], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Fireman = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[7], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Fireman);
@@ -445,7 +445,7 @@ public class Perks_Player : NetworkBehaviour {
 									Heals = 22;
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Heals], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Heals], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -467,14 +467,14 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Police == true && Police_Item == false) {
 					Police_Item = true;
 
-					GameObject Policio = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[0], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Policio = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[0], gameObject.transform.position, gameObject.transform.rotation);
 					Policio.transform.parent = gameObject.transform;
 
 
 
 					if (GetComponent<Player_Status> ().CandyMan == true) {
 						Debug.Log ("DONUTS");
-						GameObject Donuts = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons> ().ITEM_Player [107], gameObject.transform.position, gameObject.transform.rotation);
+						GameObject Donuts = Instantiate (GameCamera.GetComponent<Inventory_Icons> ().ITEM_Player [107], gameObject.transform.position, gameObject.transform.rotation);
 						Donuts.transform.parent = gameObject.transform;
 						Donuts.transform.position = new Vector3 (-100, -100, -100);
 
@@ -531,7 +531,7 @@ public class Perks_Player : NetworkBehaviour {
 						}
 					}
 
-					GameObject Balas = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[1], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Balas = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[1], gameObject.transform.position, gameObject.transform.rotation);
 
 
 					if (isServer) {
@@ -558,7 +558,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Mechanic == true && Mechanic_Item == false) {
 					Mechanic_Item = true;
 
-					GameObject Mechanicium = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[20], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Mechanicium = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[20], gameObject.transform.position, gameObject.transform.rotation);
 					Mechanicium.transform.parent = gameObject.transform;
 
 					if (GetComponent<Aim_Behavior> () != null) {
@@ -591,7 +591,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Librarian == true && Book_Item == false) {
 					Book_Item = true;
 
-					GameObject Booko = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[37], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Booko = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[37], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Booko);
@@ -615,7 +615,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Swimmer == true && Swimmer_Item == false) {
 					Swimmer_Item = true;
 
-					GameObject Swimo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[68], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Swimo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[68], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Swimo);
@@ -637,7 +637,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Polar == true && Ice_Item == false) {
 					Ice_Item = true;
 
-					GameObject Iceman = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[78], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Iceman = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[78], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Iceman);
@@ -680,7 +680,7 @@ public class Perks_Player : NetworkBehaviour {
 					}
 
 
-					GameObject Balas = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[79], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Balas = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[79], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Balas);
@@ -738,7 +738,7 @@ public class Perks_Player : NetworkBehaviour {
 
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[trap], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[trap], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -759,7 +759,7 @@ public class Perks_Player : NetworkBehaviour {
 
 				if (GetComponent<Player_Status> ().ChainsawMan == true && Chainsaw_Item == false) {
 					Chainsaw_Item = true;
-					GameObject Chainsawo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[59], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Chainsawo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[59], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Chainsawo);
@@ -792,7 +792,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Leafy == true && Axe_Item == false) {
 					Axe_Item = true;
 
-					GameObject Axeo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[64], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Axeo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[64], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Axeo);
@@ -825,7 +825,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Australian == true && Boomerang_Item == false) {
 					Boomerang_Item = true;
 
-					GameObject Boomerango = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[24], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Boomerango = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[24], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Boomerango);
@@ -900,7 +900,7 @@ public class Perks_Player : NetworkBehaviour {
 
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Wizo], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Wizo], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -933,7 +933,7 @@ public class Perks_Player : NetworkBehaviour {
 
 				if (GetComponent<Player_Status> ().Cientist_Man == true && CrowBat_Item == false) {
 					CrowBat_Item = true;
-					GameObject CrowBato = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[74], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject CrowBato = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[74], gameObject.transform.position, gameObject.transform.rotation);
 					if (isServer) {
 						NetworkServer.Spawn (CrowBato);
 					}
@@ -966,7 +966,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Centurion == true && Roma_Item == false) {
 					Roma_Item = true;
 
-					GameObject Italian = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[66], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Italian = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[66], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Italian);
@@ -996,7 +996,7 @@ public class Perks_Player : NetworkBehaviour {
 						}
 					}
 
-					GameObject Cara = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[75], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Cara = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[75], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Cara);
@@ -1042,7 +1042,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().FireMan == true && Fireman_ITem == false) {
 					Fireman_ITem = true;
 
-					GameObject Fireman = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[7], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Fireman = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[7], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Fireman);
@@ -1088,7 +1088,7 @@ public class Perks_Player : NetworkBehaviour {
 									Heals = 22;
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Heals], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Heals], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -1111,12 +1111,12 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Police == true && Police_Item == false) {
 					Police_Item = true;
 
-					GameObject Policio = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[0], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Policio = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[0], gameObject.transform.position, gameObject.transform.rotation);
 					Policio.transform.parent = gameObject.transform;
 
 					if (GetComponent<Player_Status> ().CandyMan == true) {
 						Debug.Log ("DONUTS");
-						GameObject Donuts = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons> ().ITEM_Player [107], gameObject.transform.position, gameObject.transform.rotation);
+						GameObject Donuts = Instantiate (GameCamera.GetComponent<Inventory_Icons> ().ITEM_Player [107], gameObject.transform.position, gameObject.transform.rotation);
 						Donuts.transform.parent = gameObject.transform;
 						Donuts.transform.position = new Vector3 (-100, -100, -100);
 
@@ -1174,7 +1174,7 @@ public class Perks_Player : NetworkBehaviour {
 						}
 					}
 
-					GameObject Balas = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[1], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Balas = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[1], gameObject.transform.position, gameObject.transform.rotation);
 
 
 					if (isServer) {
@@ -1201,7 +1201,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Mechanic == true && Mechanic_Item == false) {
 					Mechanic_Item = true;
 
-					GameObject Mechanicium = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[20], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Mechanicium = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[20], gameObject.transform.position, gameObject.transform.rotation);
 					Mechanicium.transform.parent = gameObject.transform;
 
 					if (GetComponent<Aim_Behavior> () != null) {
@@ -1234,7 +1234,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Librarian == true && Book_Item == false) {
 					Book_Item = true;
 
-					GameObject Booko = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[37], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Booko = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[37], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Booko);
@@ -1258,7 +1258,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Swimmer == true && Swimmer_Item == false) {
 					Swimmer_Item = true;
 
-					GameObject Swimo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[68], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Swimo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[68], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Swimo);
@@ -1280,7 +1280,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Polar == true && Ice_Item == false) {
 					Ice_Item = true;
 
-					GameObject Iceman = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[78], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Iceman = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[78], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Iceman);
@@ -1324,7 +1324,7 @@ public class Perks_Player : NetworkBehaviour {
 					}
 
 
-					GameObject Balas = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[79], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Balas = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[79], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Balas);
@@ -1382,7 +1382,7 @@ public class Perks_Player : NetworkBehaviour {
 
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[trap], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[trap], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -1403,7 +1403,7 @@ public class Perks_Player : NetworkBehaviour {
 
 				if (GetComponent<Player_Status> ().ChainsawMan == true && Chainsaw_Item == false) {
 					Chainsaw_Item = true;
-					GameObject Chainsawo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[59], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Chainsawo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[59], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Chainsawo);
@@ -1436,7 +1436,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Leafy == true && Axe_Item == false) {
 					Axe_Item = true;
 
-					GameObject Axeo = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[64], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Axeo = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[64], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Axeo);
@@ -1469,7 +1469,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Australian == true && Boomerang_Item == false) {
 					Boomerang_Item = true;
 
-					GameObject Boomerango = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[24], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Boomerango = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[24], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Boomerango);
@@ -1544,7 +1544,7 @@ public class Perks_Player : NetworkBehaviour {
 
 								}
 
-								GameObject Hurt = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Wizo], gameObject.transform.position, gameObject.transform.rotation);
+								GameObject Hurt = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[Wizo], gameObject.transform.position, gameObject.transform.rotation);
 
 								if (isServer) {
 									NetworkServer.Spawn (Hurt);
@@ -1577,7 +1577,7 @@ public class Perks_Player : NetworkBehaviour {
 
 				if (GetComponent<Player_Status> ().Cientist_Man == true && CrowBat_Item == false) {
 					CrowBat_Item = true;
-					GameObject CrowBato = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[74], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject CrowBato = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[74], gameObject.transform.position, gameObject.transform.rotation);
 					if (isServer) {
 						NetworkServer.Spawn (CrowBato);
 					}
@@ -1610,7 +1610,7 @@ public class Perks_Player : NetworkBehaviour {
 				if (GetComponent<Player_Status> ().Centurion == true && Roma_Item == false) {
 					Roma_Item = true;
 
-					GameObject Italian = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[66], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Italian = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[66], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Italian);
@@ -1640,7 +1640,7 @@ public class Perks_Player : NetworkBehaviour {
 						}
 					}
 
-					GameObject Cara = (GameObject)Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[75], gameObject.transform.position, gameObject.transform.rotation);
+					GameObject Cara = Instantiate (GameCamera.GetComponent<Inventory_Icons>().ITEM_Player[75], gameObject.transform.position, gameObject.transform.rotation);
 
 					if (isServer) {
 						NetworkServer.Spawn (Cara);
@@ -1842,7 +1842,7 @@ public class Perks_Player : NetworkBehaviour {
 			}
 
 			if (LevelUpParticle != null) {
-				GameObject LevelUpOBJECT = (GameObject)Instantiate (LevelUpParticle, transform.position, transform.rotation);
+				GameObject LevelUpOBJECT = Instantiate (LevelUpParticle, transform.position, transform.rotation);
 				LevelUpOBJECT.transform.parent = gameObject.transform;
 			}
 
