@@ -66,8 +66,8 @@ public class Movement_Ghost : MonoBehaviour {
     Zed = 0;
     GravityPlace = 0.95f;
     if (Physics.Raycast(transform.position, transform.up*-1, out Ray_Gravity, 1, MELAYER)) {
-      float Place_Somehow = Ray_Gravity.point.y+GravityPlace;
-      transform.position = new Vector3(transform.position.x, Place_Somehow, transform.position.z);
+      float Place = Ray_Gravity.point.y+GravityPlace;
+      transform.position = new Vector3(transform.position.x, Place, transform.position.z);
       Gravity_Timer = 0;
     }
     else {

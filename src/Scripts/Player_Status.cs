@@ -209,9 +209,9 @@ public class Player_Status : NetworkBehaviour
 		FishMan = false;
 	}
 
-	void OnLifeChange(int HITO)
+	void OnLifeChange(int LifeUpdate)
 	{
-		Hit_Point = HITO;
+		Hit_Point = LifeUpdate;
 	}
 
 	void OnDeadChange(bool DeadUpdate)
@@ -541,16 +541,16 @@ public class Player_Status : NetworkBehaviour
 				if (!Pain_Sound.isPlaying) { Pain_Sound.Play(); }
 			}
 		}
-		int numb;
+		int Max_Fire_Damage;
 		if (FireMan)
 		{
-			numb = 3;
+			Max_Fire_Damage = 3;
 		}
 		else
 		{
-			numb = 6;
+			Max_Fire_Damage = 6;
 		}
-		if (DamageFire == numb)
+		if (DamageFire == Max_Fire_Damage)
 		{
 			OnFire = false;
 			if (Fire != null)

@@ -49,11 +49,11 @@ public class Perks : MonoBehaviour {
 			for (int j = 0; j < Players[i].GetComponent<Perks_Player>().Perk_List.Length; j++) {
 			
 			
-				int Random_Integers = Random.Range (0, Perk_Images.Length);
+				int Random_Perk = Random.Range (0, Perk_Images.Length);
 
 				if (Players [i].GetComponent<Perks_Player> () != null) {
-					Players [i].GetComponent<Perks_Player> ().Perk_List_Name [j] = Perk_List [Random_Integers];
-					Players [i].GetComponent<Perks_Player> ().Perk_List [j] = Random_Integers;
+					Players [i].GetComponent<Perks_Player> ().Perk_List_Name [j] = Perk_List [Random_Perk];
+					Players [i].GetComponent<Perks_Player> ().Perk_List [j] = Random_Perk;
 				
 				}
 

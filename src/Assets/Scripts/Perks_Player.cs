@@ -18,7 +18,7 @@ public class Perks_Player : NetworkBehaviour {
 	public int Max_XP;
 	public GameObject LevelUpParticle;
 
-	private int PerkList;
+	private int Perk_Count;
 
 	// Use this for initialization
 	void Start () {
@@ -27,7 +27,7 @@ public class Perks_Player : NetworkBehaviour {
 		Perks = new bool[3];
 		Extra_Bool = false;
 		SpawnExtraItens = false;
-		PerkList = 2;
+		Perk_Count = 2;
 		Level = 0;
 		XP_Points = 5;
 		Max_XP = 5;
@@ -60,7 +60,7 @@ public class Perks_Player : NetworkBehaviour {
 		Perk_List = new int[5];
 		Perks = new bool[3];
 
-		PerkList = 2;
+		Perk_Count = 2;
 		Level = 0;
 		XP_Points = 5;
 		Max_XP = 5;
@@ -96,7 +96,7 @@ public class Perks_Player : NetworkBehaviour {
 
 	[Command]
 	void Cmd_Starto(){
-		PerkList = 2;
+		Perk_Count = 2;
 		Level = 0;
 		XP_Points = 5;
 		Max_XP = 5;
@@ -111,7 +111,7 @@ public class Perks_Player : NetworkBehaviour {
 
 	[ClientRpc]
 	void RpcStart(){
-		PerkList = 2;
+		Perk_Count = 2;
 		Level = 0;
 		XP_Points = 5;
 		Max_XP = 5;
@@ -182,16 +182,16 @@ public class Perks_Player : NetworkBehaviour {
 	void PerkBehaviors()
 	{
 		if(Perks[0] == true){
-			PerkList = 3;
+			Perk_Count = 3;
 		}
 		if(Perks[1] == true){
-			PerkList = 4;
+			Perk_Count = 4;
 		}
 		if(Perks[2] == true){
-			PerkList = 5;
+			Perk_Count = 5;
 		}
 
-		for (int i = 0; i < PerkList; i++) {
+		for (int i = 0; i < Perk_Count; i++) {
 
 			//SPEED
 			if (GetComponent<Perks_Player> ().Perk_List [i] == 0) {

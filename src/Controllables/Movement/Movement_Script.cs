@@ -234,17 +234,17 @@ public class Movement_Script : NetworkBehaviour {
 
     void Gravidade()
     {
-        LayerMask Alive = Layer_Alive;
+        LayerMask GroundLayer = Layer_Alive;
 
         
 
         if(GetComponent<Player_Status>().Dead == true)
         {
-            Alive = Layer_Dead;
+            GroundLayer = Layer_Dead;
         }
 
         //Gravity Checker
-        if (Physics.Raycast(transform.position, Vector3.up * -1, out Ray_Gravity, 1.0f, Alive))
+        if (Physics.Raycast(transform.position, Vector3.up * -1, out Ray_Gravity, 1.0f, GroundLayer))
         {
             float Place;
 
@@ -652,26 +652,26 @@ public class Movement_Script : NetworkBehaviour {
                             {
                                 if (Input.GetAxisRaw("CAMERA_AXIS_UP") != 0)
                                 {
-                                    float Manegement = Input.GetAxis("CAMERA_AXIS_UP");
+                                    float AimAxis = Input.GetAxis("CAMERA_AXIS_UP");
 
                                     if(GetComponent<Online_Player>() != null)
                                     {
-                                        Cmd_Mira(3, Manegement);
+                                        Cmd_Mira(3, AimAxis);
                                     }
 
-                                    GetComponent<Aim_Behavior>().Speed = Manegement;
+                                    GetComponent<Aim_Behavior>().Speed = AimAxis;
 
-                                    if (Manegement == 1)
+                                    if (AimAxis == 1)
                                     {
-                                        GetComponent<Aim_Behavior>().Aim_Y += (Manegement * 50.0f) * Time.deltaTime;
+                                        GetComponent<Aim_Behavior>().Aim_Y += (AimAxis * 50.0f) * Time.deltaTime;
                                     }
-                                    else if (Manegement == -1)
+                                    else if (AimAxis == -1)
                                     {
-                                        GetComponent<Aim_Behavior>().Aim_Y += (Manegement * 50.0f) * Time.deltaTime;
+                                        GetComponent<Aim_Behavior>().Aim_Y += (AimAxis * 50.0f) * Time.deltaTime;
                                     }
                                     else
                                     {
-                                        GetComponent<Aim_Behavior>().Aim_Y -= Manegement * Time.deltaTime;
+                                        GetComponent<Aim_Behavior>().Aim_Y -= AimAxis * Time.deltaTime;
                                     }
                                 }
                                 else if (Input.GetAxisRaw("UP_DOWN") > 0)
