@@ -62,10 +62,9 @@ public class Movement_Ghost : MonoBehaviour {
 
   void Gravidade() {
     int Acceleration = 1;
-    LayerMask MELAYER = Layer_Alive;
     Zed = 0;
     GravityPlace = 0.95f;
-    if (Physics.Raycast(transform.position, transform.up*-1, out Ray_Gravity, 1, MELAYER)) {
+    if (Physics.Raycast(transform.position, transform.up*-1, out Ray_Gravity, 1, Layer_Alive)) {
       float Place = Ray_Gravity.point.y+GravityPlace;
       transform.position = new Vector3(transform.position.x, Place, transform.position.z);
       Gravity_Timer = 0;

@@ -1151,8 +1151,7 @@ public class Player_Status : NetworkBehaviour
 	IEnumerator LockPositionTimer(float Delay)
 	{
 		PLIM.Play();
-		Vector3 XPPO = transform.position + Vector3.up * 2;
-		Instantiate(AtencaoObject, XPPO, transform.rotation);
+		Instantiate(AtencaoObject, transform.position + Vector3.up * 2, transform.rotation);
 		yield return new WaitForSeconds(Delay);
 		Atencao = false;
 		Combate_Mode = true;
