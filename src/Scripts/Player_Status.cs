@@ -209,9 +209,9 @@ public class Player_Status : NetworkBehaviour
 		FishMan = false;
 	}
 
-	void OnLifeChange(int HITO)
+	void OnLifeChange(int LifeUpdate)
 	{
-		Hit_Point = HITO;
+		Hit_Point = LifeUpdate;
 	}
 
 	void OnDeadChange(bool DeadUpdate)
@@ -541,16 +541,16 @@ public class Player_Status : NetworkBehaviour
 				if (!Pain_Sound.isPlaying) { Pain_Sound.Play(); }
 			}
 		}
-		int numb;
+		int Max_Fire_Damage;
 		if (FireMan)
 		{
-			numb = 3;
+			Max_Fire_Damage = 3;
 		}
 		else
 		{
-			numb = 6;
+			Max_Fire_Damage = 6;
 		}
-		if (DamageFire == numb)
+		if (DamageFire == Max_Fire_Damage)
 		{
 			OnFire = false;
 			if (Fire != null)
@@ -883,7 +883,7 @@ public class Player_Status : NetworkBehaviour
 				Damage_Poison = 0;
 				if (Poison_Boubles == null)
 				{
-					GameObject PoisonObj = (GameObject)Instantiate(Item_Object.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
+					GameObject PoisonObj = Instantiate(Item_Object.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
 					PoisonObj.transform.parent = gameObject.transform;
 					Poison_Boubles = PoisonObj;
 				}
@@ -1033,7 +1033,7 @@ public class Player_Status : NetworkBehaviour
 				Damage_Poison = 0;
 				if (Poison_Boubles == null)
 				{
-					GameObject PoisonObj = (GameObject)Instantiate(GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
+					GameObject PoisonObj = Instantiate(GetComponent<Aim_Behavior>().Current_Hold_Item.GetComponent<Poison_Behavior>().Poison, gameObject.transform.position + Vector3.up * 0.8f, gameObject.transform.rotation);
 					PoisonObj.transform.parent = gameObject.transform;
 					Poison_Boubles = PoisonObj;
 				}
@@ -1151,8 +1151,7 @@ public class Player_Status : NetworkBehaviour
 	IEnumerator LockPositionTimer(float Delay)
 	{
 		PLIM.Play();
-		Vector3 XPPO = transform.position + Vector3.up * 2;
-		Instantiate(AtencaoObject, XPPO, transform.rotation);
+		Instantiate(AtencaoObject, transform.position + Vector3.up * 2, transform.rotation);
 		yield return new WaitForSeconds(Delay);
 		Atencao = false;
 		Combate_Mode = true;
