@@ -601,6 +601,4 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 		GameOvering = false;
 	}
 
-	void UNetVersion(){}
-
 }
