@@ -188,19 +188,19 @@ public class Hud_PlayerBehavior : MonoBehaviour {
       Color Col = Color.white;
       if (GetComponent<Player_Status>().Temperature > 36.5) {
         Col.r = 1;
-        Col.g = (float)0.24;
+        Col.g = 0.24f;
         Col.b = 0;
-        float Ab = ((GetComponent<Player_Status>().Temperature - (float)36.0) / (float)10.0);
-        Col.a = Ab / (float)3.5;
+        float Ab = ((GetComponent<Player_Status>().Temperature - 36f) / 10f);
+        Col.a = Ab / 3.5f;
         Painel.enabled = true;
         Painel.color = Col;
       }
       else if (GetComponent<Player_Status>().Temperature < 35.5) {
         Col.r = 0;
-        Col.g = (float)0.78;
+        Col.g = 0.78f;
         Col.b = 1;
-        float Ab = ((36 - GetComponent<Player_Status>().Temperature) / (float)10.0);
-        Col.a = Ab / (float)5;
+        float Ab = ((36 - GetComponent<Player_Status>().Temperature) / 10f);
+        Col.a = Ab / 5f;
         Painel.enabled = true;
         Painel.color = Col;
       }
@@ -648,144 +648,144 @@ public class Hud_PlayerBehavior : MonoBehaviour {
         Life_Heart[4].fillAmount = 0;
         break;
       case 1:
-        Life_Heart[0].fillAmount = (float)0.25;
+        Life_Heart[0].fillAmount = 0.25f;
         Life_Heart[1].fillAmount = 0;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 2:
-        Life_Heart[0].fillAmount = (float)0.5;
+        Life_Heart[0].fillAmount = 0.5f;
         Life_Heart[1].fillAmount = 0;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 3:
-        Life_Heart[0].fillAmount = (float)0.75;
+        Life_Heart[0].fillAmount = 0.75f;
         Life_Heart[1].fillAmount = 0;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 4:
-        Life_Heart[0].fillAmount = (float)1;
+        Life_Heart[0].fillAmount = 1f;
         Life_Heart[1].fillAmount = 0;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 5:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)0.25;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 0.25f;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 6:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)0.5;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 0.5f;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 7:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)0.75;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 0.75f;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 8:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
         Life_Heart[2].fillAmount = 0;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 9:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)0.25;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 0.25f;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 10:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)0.5;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 0.5f;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 11:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)0.75;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 0.75f;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 12:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
         Life_Heart[3].fillAmount = 0;
         Life_Heart[4].fillAmount = 0;
         break;
       case 13:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)0.25;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 0.25f;
         Life_Heart[4].fillAmount = 0;
         break;
       case 14:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)0.5;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 0.5f;
         Life_Heart[4].fillAmount = 0;
         break;
       case 15:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)0.75;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 0.75f;
         Life_Heart[4].fillAmount = 0;
         break;
       case 16:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)1;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 1f;
         Life_Heart[4].fillAmount = 0;
         break;
       case 17:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)1;
-        Life_Heart[4].fillAmount = (float)0.25;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 1f;
+        Life_Heart[4].fillAmount = 0.25f;
         break;
       case 18:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)1;
-        Life_Heart[4].fillAmount = (float)0.5;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 1f;
+        Life_Heart[4].fillAmount = 0.5f;
         break;
       case 19:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)1;
-        Life_Heart[4].fillAmount = (float)0.75;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 1f;
+        Life_Heart[4].fillAmount = 0.75f;
         break;
       case 20:
-        Life_Heart[0].fillAmount = (float)1;
-        Life_Heart[1].fillAmount = (float)1;
-        Life_Heart[2].fillAmount = (float)1;
-        Life_Heart[3].fillAmount = (float)1;
-        Life_Heart[4].fillAmount = (float)1;
+        Life_Heart[0].fillAmount = 1f;
+        Life_Heart[1].fillAmount = 1f;
+        Life_Heart[2].fillAmount = 1f;
+        Life_Heart[3].fillAmount = 1f;
+        Life_Heart[4].fillAmount = 1f;
         break;
     }
   }
