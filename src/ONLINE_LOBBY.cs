@@ -306,44 +306,44 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 
 					switch (RAND) {
 					case 0:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 1:
 						
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 2:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 3:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 4:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [81], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [81], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 5:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 6:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 7:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 8:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 					case 9:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation) as GameObject;
+						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
 						NetworkServer.Spawn (inventory);
 						break;
 				}
@@ -394,7 +394,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 					Rpc_RESetPlayerPlace (Players [i]);
 					if (Players [i].GetComponent<Player_Status> () != null) {
 						if (Players [i].GetComponent<Player_Status> ().Dead == false) {
-							GameObject B = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation) as GameObject;
+							GameObject B = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation);
 							B.transform.parent = Players [i].transform;
 							NetworkServer.Spawn (B);
 							Rpc_SetParent (Players [i], B.name);
@@ -416,7 +416,7 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 			}
 			if (Weiner != null) {
-				GameObject A = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation) as GameObject;
+				GameObject A = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation);
 				A.transform.parent = Weiner.transform;
 				NetworkServer.Spawn (A);
 				Rpc_SetParent (Weiner, A.name);

@@ -324,7 +324,7 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 					{
 						if(Col.GetComponent<Item_PickUp>().Arma || Col.GetComponent<Item_PickUp>().ArmaTipo2 || Col.GetComponent<Item_PickUp>().Trap)//apenas se for armas sera colocado na mão
 						{
-								GameObject Real_Life = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],Self.transform.position,Self.transform.rotation) as GameObject;//instacia um prefab do objeto bruto e coloca como filho do jogador
+								GameObject Real_Life = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],Self.transform.position,Self.transform.rotation);//instacia um prefab do objeto bruto e coloca como filho do jogador
 								Real_Life.transform.parent = Self.transform;
 								Real_Life.transform.position = Self.GetComponent<Aim_Behavior>().Holster.transform.position;
 								if(Real_Life.GetComponent<Gun_Behavior>()!=null)
@@ -449,7 +449,7 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 						}
 						else
 						{
-							GameObject Item_Function = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],new Vector3(-100,-100,-100),Self.transform.rotation) as GameObject;//instacia um prefab do objeto bruto
+							GameObject Item_Function = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],new Vector3(-100,-100,-100),Self.transform.rotation);//instacia um prefab do objeto bruto
 								if(Item_Function.GetComponent<Ammo_Behavior>()!=null)
 								{
 									Item_Function.GetComponent<Ammo_Behavior>().Ammo = Col.GetComponent<Ammo_Behavior>().Ammo;
@@ -517,7 +517,7 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 							{
 								if(Col.GetComponent<Item_PickUp>().Arma || Col.GetComponent<Item_PickUp>().ArmaTipo2 || Col.GetComponent<Item_PickUp>().Trap)//apenas se for armas sera colocado na mão
 								{
-									GameObject Real_Life = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],Self.transform.position,Self.transform.rotation) as GameObject;//instacia um prefab do objeto bruto e coloca como filho do jogador
+									GameObject Real_Life = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],Self.transform.position,Self.transform.rotation);//instacia um prefab do objeto bruto e coloca como filho do jogador
 									Real_Life.transform.position = Self.GetComponent<Aim_Behavior>().Holster.transform.position;
 									NetworkServer.Spawn(Real_Life);
 									Cmd_SetParent(Real_Life.gameObject.name);
@@ -647,7 +647,7 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 								}
 								else
 								{
-									GameObject Item_Function = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],new Vector3(-100,-100,-100),Self.transform.rotation) as GameObject;//instacia um prefab do objeto bruto
+									GameObject Item_Function = Instantiate(Cam.GetComponent<Inventory_Icons>().ITEM_Player[N],new Vector3(-100,-100,-100),Self.transform.rotation);//instacia um prefab do objeto bruto
 									NetworkServer.Spawn(Item_Function);
 									if(Self.GetComponent<NetworkBehaviour>().isServer)
 									{
