@@ -349,9 +349,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 						Real_Life.transform.localEulerAngles = new Vector3(0,270,270);
 							if(Real_Life.GetComponentInChildren<AREA_DAMAGE>()!=null)
 							{
-								foreach(AREA_DAMAGE Afk in Real_Life.GetComponentsInChildren<AREA_DAMAGE>())
+								foreach(AREA_DAMAGE Damage_Area in Real_Life.GetComponentsInChildren<AREA_DAMAGE>())
 								{
-									Afk.Self = Self;
+									Damage_Area.Self = Self;
 
 								}
 							}
@@ -361,9 +361,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 							}
 							if(Real_Life.GetComponentInChildren<AREA_STUN>()!=null)
 							{
-								foreach(AREA_STUN Asdf in Real_Life.GetComponentsInChildren<AREA_STUN>())
+								foreach(AREA_STUN Stun_Area in Real_Life.GetComponentsInChildren<AREA_STUN>())
 								{
-									Asdf.Self = Self;
+									Stun_Area.Self = Self;
 
 								}
 							}
@@ -378,9 +378,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 								Real_Life.GetComponent<Extintor_Behavior>().Ammo = Col.GetComponent<Ammo_Behavior>().Ammo;
 								if(Real_Life.GetComponentInChildren<Repair_Tool_Colloder>()!=null)
 								{
-									foreach(Repair_Tool_Colloder Fdas in Real_Life.GetComponentsInChildren<Repair_Tool_Colloder>())
+									foreach(Repair_Tool_Colloder Repair_Tool in Real_Life.GetComponentsInChildren<Repair_Tool_Colloder>())
 									{
-										Fdas.Self = Self;
+										Repair_Tool.Self = Self;
 
 									}
 								}
@@ -547,9 +547,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 									Real_Life.transform.localEulerAngles = new Vector3(0,270,270);
 									if(Real_Life.GetComponentInChildren<AREA_DAMAGE>()!=null)
 									{
-										foreach(AREA_DAMAGE Afk in Real_Life.GetComponentsInChildren<AREA_DAMAGE>())
+										foreach(AREA_DAMAGE Damage_Area in Real_Life.GetComponentsInChildren<AREA_DAMAGE>())
 										{
-											Afk.Self = Self;
+											Damage_Area.Self = Self;
 
 										}
 									}
@@ -559,9 +559,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 									}
 									if(Real_Life.GetComponentInChildren<AREA_STUN>()!=null)
 									{
-										foreach(AREA_STUN Asdf in Real_Life.GetComponentsInChildren<AREA_STUN>())
+										foreach(AREA_STUN Stun_Area in Real_Life.GetComponentsInChildren<AREA_STUN>())
 										{
-											Asdf.Self = Self;
+											Stun_Area.Self = Self;
 
 										}
 									}
@@ -575,9 +575,9 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 										Real_Life.GetComponent<Extintor_Behavior>().Ammo = Col.GetComponent<Ammo_Behavior>().Ammo;
 										if(Real_Life.GetComponentInChildren<Repair_Tool_Colloder>()!=null)
 										{
-											foreach(Repair_Tool_Colloder Fdas in Real_Life.GetComponentsInChildren<Repair_Tool_Colloder>())
+											foreach(Repair_Tool_Colloder Repair_Tool in Real_Life.GetComponentsInChildren<Repair_Tool_Colloder>())
 											{
-												Fdas.Self = Self;
+												Repair_Tool.Self = Self;
 
 											}
 										}
@@ -728,12 +728,12 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 
 	[Command]
 	void Cmd_SetParent(string Naming){
-		GameObject[] Re = GameObject.FindGameObjectsWithTag("Player");
-		for(int i=0;i<Re.Length; i++)
+		GameObject[] Players = GameObject.FindGameObjectsWithTag("Player");
+		for(int i=0;i<Players.Length; i++)
 		{
-			if(Re[i].GetComponent<Online_Player>()!=null)
+			if(Players[i].GetComponent<Online_Player>()!=null)
 			{
-				Re[i].GetComponent<Online_Player>().Find(Naming);
+				Players[i].GetComponent<Online_Player>().Find(Naming);
 			}
 		}
 
@@ -741,12 +741,12 @@ public class Use_Collider_Behavior : NetworkBehaviour {
 
 	[ClientRpc]
 	void Rpc_SetParent(string Naming){
-		GameObject[] Re = GameObject.FindGameObjectsWithTag("Player");
-		for(int i=0;i<Re.Length; i++)
+		GameObject[] Players = GameObject.FindGameObjectsWithTag("Player");
+		for(int i=0;i<Players.Length; i++)
 		{
-			if(Re[i].GetComponent<Online_Player>()!=null)
+			if(Players[i].GetComponent<Online_Player>()!=null)
 			{
-				Re[i].GetComponent<Online_Player>().Find(Naming);
+				Players[i].GetComponent<Online_Player>().Find(Naming);
 			}
 		}
 
