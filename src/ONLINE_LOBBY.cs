@@ -302,49 +302,49 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 					PR = Random.Range (LEFT.transform.position.x, RIGHT.transform.position.x);
 					NP = Random.Range (LEFT.transform.position.z, RIGHT.transform.position.z);
 					NR = Random.Range (LEFT.transform.position.y, RIGHT.transform.position.y);
-					GameObject inventory;
+					GameObject Candy;
 
 					switch (RAND) {
 					case 0:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 1:
 						
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 2:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 3:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 4:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [81], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [81], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 5:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 6:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 7:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 8:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [82], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 					case 9:
-						inventory = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
-						NetworkServer.Spawn (inventory);
+						Candy = Instantiate (Camera.main.GetComponent<Inventory_Icons> ().ITEM_PICKUP [38], new Vector3 (PR, NR, NP), this.transform.rotation);
+						NetworkServer.Spawn (Candy);
 						break;
 				}
 					CandyTimeSpawn = 0;
@@ -394,11 +394,11 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 					Rpc_RESetPlayerPlace (Players [i]);
 					if (Players [i].GetComponent<Player_Status> () != null) {
 						if (Players [i].GetComponent<Player_Status> ().Dead == false) {
-							GameObject B = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation);
-							B.transform.parent = Players [i].transform;
-							NetworkServer.Spawn (B);
-							Rpc_SetParent (Players [i], B.name);
-							Cmd_SetParent (Players [i], B.name);
+							GameObject Coroa = Instantiate (Coroa_Vencedor, Players [i].transform.position, Players [i].transform.rotation);
+							Coroa.transform.parent = Players [i].transform;
+							NetworkServer.Spawn (Coroa);
+							Rpc_SetParent (Players [i], Coroa.name);
+							Cmd_SetParent (Players [i], Coroa.name);
 						}
 					}
 
@@ -416,11 +416,11 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 				}
 			}
 			if (Weiner != null) {
-				GameObject A = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation);
-				A.transform.parent = Weiner.transform;
-				NetworkServer.Spawn (A);
-				Rpc_SetParent (Weiner, A.name);
-				Cmd_SetParent (Weiner, A.name);
+				GameObject Coroa = Instantiate (Coroa_Vencedor, Weiner.transform.position, Weiner.transform.rotation);
+				Coroa.transform.parent = Weiner.transform;
+				NetworkServer.Spawn (Coroa);
+				Rpc_SetParent (Weiner, Coroa.name);
+				Cmd_SetParent (Weiner, Coroa.name);
 			}
 		}
 
@@ -515,9 +515,9 @@ public class ONLINE_LOBBY : NetworkBehaviour {
 	}
 
 	[ClientRpc]
-	void Rpc_SetAssasin(GameObject Player, bool Ass){
+	void Rpc_SetAssasin(GameObject Player, bool Assassino){
 		if(Player != null)
-		Player.GetComponent<Player_Status> ().Assassino = Ass;
+		Player.GetComponent<Player_Status> ().Assassino = Assassino;
 	}
 	[ClientRpc]
 	void Rpc_SetPlayerPlace(GameObject Player){
