@@ -190,8 +190,8 @@ public class Hud_PlayerBehavior : MonoBehaviour {
         Col.r = 1;
         Col.g = 0.24f;
         Col.b = 0;
-        float Ab = ((GetComponent<Player_Status>().Temperature - 36f) / 10f);
-        Col.a = Ab / 3.5f;
+        float Deviation = ((GetComponent<Player_Status>().Temperature - 36f) / 10f);
+        Col.a = Deviation / 3.5f;
         Painel.enabled = true;
         Painel.color = Col;
       }
@@ -199,8 +199,8 @@ public class Hud_PlayerBehavior : MonoBehaviour {
         Col.r = 0;
         Col.g = 0.78f;
         Col.b = 1;
-        float Ab = ((36 - GetComponent<Player_Status>().Temperature) / 10f);
-        Col.a = Ab / 5f;
+        float Deviation = ((36 - GetComponent<Player_Status>().Temperature) / 10f);
+        Col.a = Deviation / 5f;
         Painel.enabled = true;
         Painel.color = Col;
       }
